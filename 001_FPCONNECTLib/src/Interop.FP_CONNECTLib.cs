@@ -64,7 +64,7 @@ namespace FP_CONNECTLib
 
         public void Dispose()
         {
-            this.Finalize();
+            m_aEventSinkHelpers = null;
             // Cleanup has already run, so the finalizer is suppressed to keep it from running
             // twice.
             GC.SuppressFinalize(this);

@@ -578,7 +578,6 @@ namespace PLCandGTUpDownLoader
             this.tabPagePLC.Controls.Add(this.label6);
             this.tabPagePLC.Controls.Add(this.labelPLC_Type);
             this.tabPagePLC.Controls.Add(this.label5);
-            this.errorProviderRanges.SetIconAlignment(this.tabPagePLC, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPagePLC.IconAlignment"))));
             resources.ApplyResources(this.tabPagePLC, "tabPagePLC");
             this.tabPagePLC.Name = "tabPagePLC";
             this.helpProvider1.SetShowHelp(this.tabPagePLC, ((bool)(resources.GetObject("tabPagePLC.ShowHelp"))));
@@ -997,7 +996,6 @@ namespace PLCandGTUpDownLoader
             this.tabPageGT.Controls.Add(this.label20);
             this.tabPageGT.Controls.Add(this.label18);
             this.tabPageGT.Controls.Add(this.labelGT_PanelType);
-            this.errorProviderRanges.SetIconAlignment(this.tabPageGT, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabPageGT.IconAlignment"))));
             resources.ApplyResources(this.tabPageGT, "tabPageGT");
             this.tabPageGT.Name = "tabPageGT";
             this.helpProvider1.SetShowHelp(this.tabPageGT, ((bool)(resources.GetObject("tabPageGT.ShowHelp"))));

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
-using PLCandGTUpDownLoader.Settings;
 using PLCandGTUpDownLoader.Properties;
 using System.Runtime.CompilerServices;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using Interop.FP_CONNECTLib;
 using System.Diagnostics;
 using System.IO;
 
@@ -539,7 +538,7 @@ namespace PLCandGTUpDownLoader
 						// bContinue is set, so the check below sees the user's choice.
 						MethodInvoker delegateSaveData = delegate()
 						{
-							bContinue = m_FPGT_Loader.Finalize_SaveDataToDisk_Continue();
+							bContinue = m_FPGT_Loader.Finalize_SaveDataToDisk_Continue(true, false);
 						};
 						m_FPGT_Loader.Invoke(delegateSaveData);
 					}
@@ -574,7 +573,7 @@ namespace PLCandGTUpDownLoader
 				return;
 			}
 
-			if(!CGTMessageBox.DuringUploadDownloadTheGTPanelIsSwitchedOffAndRestarted_DoYouWantToContinue())
+			if(!CGTMessageBox.DuringUploadDownloadTheGTPanelIsSwitchedOffAndRestarted_DoYouWantToContinue(true))
 			{
 				m_FPGT_Loader.TerminateTransfer_and_ResetControls(enumTransferResult.TERMINATE_OUTSIDE_TRANSFER_DATA_SEQUENCE);
 				return;
@@ -627,7 +626,7 @@ namespace PLCandGTUpDownLoader
 				m_FPGT_Loader.TerminateTransfer_and_ResetControls(m_Data, eTransferResult);
 				return;
 			}
-			Trace.Assert(eGtFirmwareResult == enumGtFirmwareResult.FIRMWARE_IS_UP_TO_DATE || eGtFirmwareResult == enumGtFirmwareResult.FIRMWARE_WAS_UPDATED || eGtFirmwareResult == enumGtFirmwareResult.FIRMWARE_MUST_BE_UPDATED);
+			Trace.Assert(eGtFirmwareResult == enumGtFirmwareResult.FIRMWARE_IS_UP_TO_DATE || eGtFirmwareResult == enumGtFirmwareResult.FIRMWARE_HAS_BEEN_UPDATED || eGtFirmwareResult == enumGtFirmwareResult.FIRMWARE_MUST_BE_UPDATED);
 
 			m_FPGT_Loader.toolStripStatusPath.Text = Properties.Resources.IDS_STATUS_UPLOAD + " " + Properties.Resources.IDS_PLC_DRIVER;
 
@@ -655,7 +654,7 @@ namespace PLCandGTUpDownLoader
 			}
 
 			// If the firmware was just updated, including firmware data is not offered.
-			if(eGtFirmwareResult != enumGtFirmwareResult.FIRMWARE_WAS_UPDATED)
+			if(eGtFirmwareResult != enumGtFirmwareResult.FIRMWARE_HAS_BEEN_UPDATED)
 			{
 				bool bFirmwareFileAvailable = IsFirmwareDataAvailableInFile();
 				if(CGTMessageBox.DoYouWantToIncludeTheFirmwareData((enumGTTypeCode)m_Data.m_byteGTType, (int)(m_Data.m_nFirmwareVersion), bFirmwareFileAvailable))

@@ -110,7 +110,7 @@ namespace PLCandGTUpDownLoader
             }
             // Only these firmware results can reach this point. The download step below relies on
             // FIRMWARE_MUST_BE_UPDATED being among them.
-            Trace.Assert(eResultFirmwareUpdate == enumGtFirmwareResult.FIRMWARE_IS_UP_TO_DATE || (eResultFirmwareUpdate == enumGtFirmwareResult.NOERROR) || (eResultFirmwareUpdate == enumGtFirmwareResult.FIRMWARE_MUST_BE_UPDATED));
+            Trace.Assert(eResultFirmwareUpdate == enumGtFirmwareResult.FIRMWARE_IS_UP_TO_DATE || (eResultFirmwareUpdate == enumGtFirmwareResult.FIRMWARE_HAS_BEEN_UPDATED) || (eResultFirmwareUpdate == enumGtFirmwareResult.FIRMWARE_MUST_BE_UPDATED));
 
             // In CX-One/LocalSecurity/Operation Security Settings is stored with and without End of file record in the BIN-File
             // Store this part of the file, because this part of the file has to be written again after clearing the user memory,
@@ -210,7 +210,7 @@ namespace PLCandGTUpDownLoader
             {
                 // A password write failure is only reported to the user. The transfer still ends
                 // through the normal completion path, with this result passed on.
-                CMessageBox.ShowError(Properties.Resources.IDS_ERROR_PASSWORTWRITE);
+                CMessageBox.ShowError(Properties.Resources.IDS_ERROR_PASSWORTWRITE, Properties.Resources.IDS_STATUS_DOWNLOAD);
             }
             Trace.Assert(eTransferResult == enumTransferResult.NOERROR);
             m_FPGT_Loader.SetIsUploadDownloadDataCompleted();

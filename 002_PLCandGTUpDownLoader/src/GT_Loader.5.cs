@@ -675,8 +675,8 @@ namespace PLCandGTUpDownLoader
 					abyteCommand90_Data_CommandPayload[6] = (byte)((iPayload_PluginData_File + 6) >> 8);
 					abyteCommand90_Data_CommandPayload[7] = (byte)(iPayload_PluginData_File + 6);
 
-					abyteCommand90_Data_CommandPayload[8] = (byte)enumGtLocationCode.PLUGIN_0x01;
-					abyteCommand90_Data_CommandPayload[9] = (byte)enumGtFileCode.PLUGIN;
+					abyteCommand90_Data_CommandPayload[8] = (byte)enumGtLocationCode.SYSTEM_0x01;
+					abyteCommand90_Data_CommandPayload[9] = (byte)enumGtFileCode.PLC_DRIVER;
 
 					abyteCommand90_Data_CommandPayload[10] = (byte)(i >> 24);
 					abyteCommand90_Data_CommandPayload[11] = (byte)(i >> 16);

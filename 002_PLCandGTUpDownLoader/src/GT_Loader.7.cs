@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using Language;
-using FileByteModel;
 
 namespace PLCandGTUpDownLoader
 {

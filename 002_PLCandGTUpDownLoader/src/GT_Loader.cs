@@ -747,7 +747,7 @@ namespace PLCandGTUpDownLoader
 		{	// Download Bios or Base OS software... see patent! Only GTx2 !!!
 
 			byte[]											abyteResponseData = null;
-			enumFPConnectTransparentModeResponse			eMsgRespFPConnectTransparentMode = enumFPConnectTransparentModeResponse.NORESPONSE;
+			enumFPConnectTransparentModeResponse			eMsgRespFPConnectTransparentMode = enumFPConnectTransparentModeResponse.DO_NO_EXPECT_RESPONSE;
 			if(bDownloadFirmwareSRecordExpectsResponse)
 			{
 				eMsgRespFPConnectTransparentMode = enumFPConnectTransparentModeResponse.EXPECT_AND_CHECK_RESPONSE;
