@@ -87,7 +87,8 @@ namespace PLCandGTUpDownLoader.Tests
 
     /// <summary>
     /// Answers every modal message box shown while it is alive, from any thread, with the next
-    /// answer in its list (the last answer repeats), and records each box's text.
+    /// answer in its list (the last answer repeats), and records each box's text. The stand-in's
+    /// communication settings dialog (shown after a failed port open) is closed with Cancel.
     /// </summary>
     internal sealed class MessageBoxes : IDisposable
     {
@@ -115,14 +116,15 @@ namespace PLCandGTUpDownLoader.Tests
                 catch (InvalidOperationException) { Thread.Sleep(20); continue; }
                 foreach (Form form in forms)
                 {
-                    if (form.GetType().Name != "MessageBoxForm" || answered.Contains(form) || !form.Visible)
+                    bool bSettings = form.GetType().Name == "ParameterDialog";
+                    if ((form.GetType().Name != "MessageBoxForm" && !bSettings) || answered.Contains(form) || !form.Visible)
                         continue;
                     answered.Add(form);
                     DialogResult answer;
                     lock (Texts)
                     {
                         Texts.Add(form.Text + ": " + (GetMessage(form) ?? ""));
-                        answer = m_answers.Count > 0 ? m_answers.Dequeue() : m_last;
+                        answer = bSettings ? DialogResult.Cancel : m_answers.Count > 0 ? m_answers.Dequeue() : m_last;
                     }
                     Form target = form;
                     target.BeginInvoke((MethodInvoker)delegate { target.DialogResult = answer; });
