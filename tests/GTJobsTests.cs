@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 using FP_CONNECTLib;
@@ -17,11 +15,6 @@ namespace PLCandGTUpDownLoader.Tests
     /// </summary>
     public class GTJobsTests
     {
-        static string Text(string strKey)
-        {
-            return new ResourceManager("PLCandGTUpDownLoader.Properties.Resources", typeof(FPGT_Loader).Assembly).GetString(strKey);
-        }
-
         /// <summary>A device image of the stand-in (devices/gt/); a password protects the panel.</summary>
         static string DeviceImage(string strImage, string strPassword = "")
         {
@@ -43,25 +36,6 @@ namespace PLCandGTUpDownLoader.Tests
             Ui.WaitForThread(window, strThreadField);
         }
 
-        /// <summary>Answers the file dialog (the managed one of Mono) with the path when it shows.</summary>
-        static void AnswerFileDialog(FPGT_Loader window, string strDialog, string strPath)
-        {
-            const BindingFlags NONPUBLIC = BindingFlags.Instance | BindingFlags.NonPublic;
-            FileDialog dialog = Ui.Get<FileDialog>(window, strDialog);
-            Form form = (Form)typeof(FileDialog).GetField("form", NONPUBLIC).GetValue(dialog);
-            EventHandler shown = null;
-            shown = delegate
-            {
-                form.VisibleChanged -= shown;
-                form.BeginInvoke((MethodInvoker)delegate
-                {
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", NONPUBLIC).GetValue(dialog)).Text = strPath;
-                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", NONPUBLIC).Invoke(dialog, new object[] { null, EventArgs.Empty });
-                });
-            };
-            form.VisibleChanged += shown;
-        }
-
         static GT_UpDownTransfer Project(FPGT_Loader window)
         {
             return Ui.Get<GT_Loader>(window, "m_GT_Loader").m_Data;
@@ -80,7 +54,7 @@ namespace PLCandGTUpDownLoader.Tests
                 Assert.Equal("1.700", window.labelGT_FirmwareVersion.Text);
                 Assert.EndsWith("version 1.02", window.labelGT_COM_PLCDriver.Text);
                 Assert.EndsWith("version 2.00", window.labelGT_Ethernet1_PLCDriver.Text);
-                Assert.Equal(Text("IDS_NOT_USED"), window.labelGT_Ethernet2_PLCDriver.Text);
+                Assert.Equal(Ui.Res("IDS_NOT_USED"), window.labelGT_Ethernet2_PLCDriver.Text);
             }
         }
 
@@ -98,7 +72,7 @@ namespace PLCandGTUpDownLoader.Tests
 
                 GT_UpDownTransfer data = Project(window);
                 Assert.Equal(2, boxes.Texts.Count);     // restart, include firmware
-                Assert.Equal(Text("IDS_STATUS_UPLOAD_FINISHED"), window.toolStripStatusPath.Text);
+                Assert.Equal(Ui.Res("IDS_STATUS_UPLOAD_FINISHED"), window.toolStripStatusPath.Text);
                 Assert.True(data.IsDataUploaded && data.IsDataDirty);
                 Assert.Equal(new[] { "Screen 1", "Screen 2", "Operation security" },
                              data.m_arraylist_abyteUserDataScreen.Cast<byte[]>().Select(a => Encoding.ASCII.GetString(a, 14, a.Length - 14).Split(':')[0]));
@@ -120,9 +94,9 @@ namespace PLCandGTUpDownLoader.Tests
                 SimulatedGTPanel panel = window.m_ocxFP_Connect.GTPanel;
                 string strPanelImage = panel.Image;
                 Run(window, "UploadFromGTorPLC", "m_threadGTUploadThread");
-                AnswerFileDialog(window, "saveFileDialog", strFile);
+                Ui.AnswerFileDialog(window, "saveFileDialog", strFile);
                 Ui.Click(window, "ikonSaveProject");
-                AnswerFileDialog(window, "openFileDialog", strFile);
+                Ui.AnswerFileDialog(window, "openFileDialog", strFile);
                 Ui.Click(window, "openProject");
                 File.Delete(strFile);
                 Assert.True(Project(window).IsThisAnOpenedProject);
@@ -134,14 +108,14 @@ namespace PLCandGTUpDownLoader.Tests
                 Run(window, "DownloadFromGTorPLC", "m_threadGTDownloadThread");
 
                 Assert.Equal(3, boxes.Texts.Count);     // upload: restart, include firmware; download: restart
-                Assert.Equal(Text("IDS_STATUS_DOWNLOAD_FINISHED"), window.toolStripStatusPath.Text);
+                Assert.Equal(Ui.Res("IDS_STATUS_DOWNLOAD_FINISHED"), window.toolStripStatusPath.Text);
                 Assert.Equal(strPanelImage.Replace("level", "Level"), panel.Image);
 
                 panel.Image = DeviceImage(strOtherImage);
                 string strOtherPanelImage = panel.Image;
                 Run(window, "DownloadFromGTorPLC", "m_threadGTDownloadThread");
 
-                Assert.StartsWith(Text("IDS_STATUS_DOWNLOAD") + ": " + Text("IDS_DIFFERENT_GT_PANEL_TYPE"), boxes.Texts.Last());
+                Assert.StartsWith(Ui.Res("IDS_STATUS_DOWNLOAD") + ": " + Ui.Res("IDS_DIFFERENT_GT_PANEL_TYPE"), boxes.Texts.Last());
                 Assert.Equal(strOtherPanelImage, panel.Image);
             }
         }
@@ -157,7 +131,7 @@ namespace PLCandGTUpDownLoader.Tests
                 Ui.Click(window, "buttonCancel");
                 Ui.WaitForThread(window, "m_threadGTUploadThread");
 
-                Assert.Equal(Text("IDS_STATUS_CANCELED"), window.toolStripStatusPath.Text);
+                Assert.Equal(Ui.Res("IDS_STATUS_CANCELED"), window.toolStripStatusPath.Text);
                 Assert.False(Project(window).IsDataUploaded);
                 Assert.Empty(Project(window).m_arraylist_abyteUserDataScreen);
             }
@@ -178,7 +152,7 @@ namespace PLCandGTUpDownLoader.Tests
                 window.txtGT_Password.Text = strPassword;
                 Run(window, strButton, strButton == "DeviceStatus" ? "m_threadGTReadStatusInformation" : "m_threadGTUploadThread");
 
-                Assert.Contains(Text(strMessage).Split('{')[0], boxes.All);
+                Assert.Contains(Ui.Res(strMessage).Split('{')[0], boxes.All);
                 Assert.False(Project(window).IsDataUploaded);
             }
         }

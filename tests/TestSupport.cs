@@ -64,6 +64,52 @@ namespace PLCandGTUpDownLoader.Tests
             Application.DoEvents();
         }
 
+        private static readonly System.Resources.ResourceManager s_Resources =
+            new System.Resources.ResourceManager("PLCandGTUpDownLoader.Properties.Resources", typeof(FPGT_Loader).Assembly);
+
+        /// <summary>A string of the program's resources (the class is internal).</summary>
+        public static string Res(string strName)
+        {
+            return s_Resources.GetString(strName);
+        }
+
+        /// <summary>
+        /// Runs answer on the first visible form of the named type that opens within 30 s, on the
+        /// form's own thread: the window is inside that form's modal loop meanwhile.
+        /// </summary>
+        public static void Answer(string strFormType, Action<Form> answer)
+        {
+            new Thread(() =>
+            {
+                for (DateTime end = DateTime.Now.AddSeconds(30); DateTime.Now < end; Thread.Sleep(20))
+                {
+                    Form form = null;
+                    try { form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == strFormType && f.Visible); }
+                    catch (InvalidOperationException) { }
+                    if (form != null)
+                    {
+                        Thread.Sleep(100);
+                        form.BeginInvoke((MethodInvoker)delegate { answer(form); });
+                        return;
+                    }
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Answers the window's next open or save dialog as a user does: types the path into the
+        /// file name box of Mono's file dialog and presses its Open/Save button.
+        /// </summary>
+        public static void AnswerFileDialog(FPGT_Loader window, string strDialog, string strPath)
+        {
+            FileDialog dialog = Get<FileDialog>(window, strDialog);
+            Answer("DialogForm", f =>
+            {
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = strPath;
+                Get<Button>(dialog, "openSaveButton").PerformClick();
+            });
+        }
+
         /// <summary>Pumps the window's messages until the condition holds.</summary>
         public static void WaitFor(Func<bool> condition, int timeoutMs = 60000)
         {

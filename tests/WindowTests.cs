@@ -12,15 +12,6 @@ namespace PLCandGTUpDownLoader.Tests
 {
     public class WindowTests
     {
-        private static readonly System.Resources.ResourceManager s_Resources =
-            new System.Resources.ResourceManager("PLCandGTUpDownLoader.Properties.Resources", typeof(FPGT_Loader).Assembly);
-
-        /// <summary>A string of the program's resources (the class is internal).</summary>
-        private static string Res(string strName)
-        {
-            return s_Resources.GetString(strName);
-        }
-
         /// <summary>A value of the program's settings (the class is internal).</summary>
         private static string Setting(string strName)
         {
@@ -39,43 +30,6 @@ namespace PLCandGTUpDownLoader.Tests
                 Assert.Same(Ui.Get<TabPage>(window, "tabPageGT"), Ui.Get<TabControl>(window, "tabControlPLCandGT").SelectedTab);
                 Assert.Contains("COM", Ui.Get<ToolStripStatusLabel>(window, "toolStripStatusCOMSettings").Text);
             }
-        }
-
-        /// <summary>
-        /// Runs answer on the first visible form of the named type that opens within 30 s, on the
-        /// form's own thread: the window is inside that form's modal loop meanwhile.
-        /// </summary>
-        private static void Answer(string strFormType, Action<Form> answer)
-        {
-            new Thread(() =>
-            {
-                for (DateTime end = DateTime.Now.AddSeconds(30); DateTime.Now < end; Thread.Sleep(20))
-                {
-                    Form form = null;
-                    try { form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == strFormType && f.Visible); }
-                    catch (InvalidOperationException) { }
-                    if (form != null)
-                    {
-                        Thread.Sleep(100);
-                        form.BeginInvoke((MethodInvoker)delegate { answer(form); });
-                        return;
-                    }
-                }
-            }) { IsBackground = true }.Start();
-        }
-
-        /// <summary>
-        /// Answers the window's next open or save dialog as a user does: types the path into the
-        /// file name box of Mono's file dialog and presses its Open/Save button.
-        /// </summary>
-        private static void AnswerFileDialog(FPGT_Loader window, string strDialog, string strPath)
-        {
-            FileDialog dialog = Ui.Get<FileDialog>(window, strDialog);
-            Answer("DialogForm", f =>
-            {
-                Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = strPath;
-                Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
-            });
         }
 
         private static void SelectTab(FPGT_Loader window, int nTab)
@@ -127,7 +81,7 @@ namespace PLCandGTUpDownLoader.Tests
                 Ui.Click(window, "newToolStripMenuItem");
                 Assert.NotSame(gtLoader, Ui.Get<GT_Loader>(window, "m_GT_Loader"));
                 Assert.Same(plcLoader, Ui.Get<PLC_Loader>(window, "m_PLC_Loader"));
-                Assert.Equal(Res("IDS_STATUS_NEW_PROJECT"), window.toolStripStatusPath.Text);
+                Assert.Equal(Ui.Res("IDS_STATUS_NEW_PROJECT"), window.toolStripStatusPath.Text);
             }
         }
 
@@ -153,7 +107,7 @@ namespace PLCandGTUpDownLoader.Tests
                 Assert.True(MenuItemEnabled(window, "fileToolStripMenuItem", "saveAsToolStripMenuItem"));
                 gt.IsDataDirty = true;
                 Assert.True(MenuItemEnabled(window, "fileToolStripMenuItem", "saveToolStripMenuItem"));
-                AnswerFileDialog(window, "saveFileDialog", strGTPath);
+                Ui.AnswerFileDialog(window, "saveFileDialog", strGTPath);
                 Ui.Click(window, "saveToolStripMenuItem");
                 Assert.False(gt.IsDataDirty);
                 Assert.EndsWith("wintest.gtp", window.labelGT_FileName.Text);
@@ -165,11 +119,11 @@ namespace PLCandGTUpDownLoader.Tests
                 plc.m_nLastregisterDT = 3;
                 plc.m_ashortDataDT = new short[] { 10, 11, 12, 13 };
                 plc.IsDataDirty = true;
-                AnswerFileDialog(window, "saveFileDialog", strPLCPath);
+                Ui.AnswerFileDialog(window, "saveFileDialog", strPLCPath);
                 Ui.Click(window, "ikonSaveProject");
 
                 Ui.Click(window, "newProject");
-                AnswerFileDialog(window, "openFileDialog", strPLCPath);
+                Ui.AnswerFileDialog(window, "openFileDialog", strPLCPath);
                 Ui.Click(window, "openProject");
                 plc = PLCData(window);
                 Assert.True(plc.IsThisAnOpenedProject);
@@ -179,7 +133,7 @@ namespace PLCandGTUpDownLoader.Tests
 
                 SelectTab(window, 0);
                 Ui.Click(window, "newProject");
-                AnswerFileDialog(window, "openFileDialog", strGTPath);
+                Ui.AnswerFileDialog(window, "openFileDialog", strGTPath);
                 Ui.Click(window, "openToolStripMenuItem");
                 gt = GTData(window);
                 Assert.True(gt.IsThisAnOpenedProject);
@@ -188,11 +142,11 @@ namespace PLCandGTUpDownLoader.Tests
                 Assert.EndsWith("wintest.gtp", window.labelGT_FileName.Text);
                 Assert.Empty(boxes.Texts);
 
-                AnswerFileDialog(window, "openFileDialog", strPLCPath);
+                Ui.AnswerFileDialog(window, "openFileDialog", strPLCPath);
                 Ui.Click(window, "openProject");
-                Assert.Contains(Res("IDS_ERROR_FILE_CONTENT"), boxes.All);
+                Assert.Contains(Ui.Res("IDS_ERROR_FILE_CONTENT"), boxes.All);
                 Assert.False(GTData(window).IsThisAnOpenedProject);
-                Assert.Equal(Res("IDS_NO_DEVICE_DATA_LOADED"), window.labelGT_PanelType.Text);
+                Assert.Equal(Ui.Res("IDS_NO_DEVICE_DATA_LOADED"), window.labelGT_PanelType.Text);
             }
         }
 
@@ -204,7 +158,7 @@ namespace PLCandGTUpDownLoader.Tests
             using (FPGT_Loader window = Ui.StartWindow())
             {
                 ToolStripStatusLabel status = Ui.Get<ToolStripStatusLabel>(window, "toolStripStatusCOMSettings");
-                Answer("ParameterDialog", f =>
+                Ui.Answer("ParameterDialog", f =>
                 {
                     Ui.Get<ComboBox>(f, "comboInterface").SelectedIndex = 1;
                     Ui.Get<TextBox>(f, "textAddress").Text = "plc-host";
@@ -215,7 +169,7 @@ namespace PLCandGTUpDownLoader.Tests
                 Ui.WaitFor(() => status.Text.StartsWith("Ethernet"));
                 Assert.Equal("Ethernet: plc-host,9094,0,0", status.Text);
 
-                Answer("ParameterDialog", f =>
+                Ui.Answer("ParameterDialog", f =>
                 {
                     Ui.Get<ComboBox>(f, "comboInterface").SelectedIndex = 0;
                     Ui.Get<ComboBox>(f, "comboCOMPort").SelectedIndex = 2;
@@ -240,10 +194,10 @@ namespace PLCandGTUpDownLoader.Tests
                 using (var boxes = new MessageBoxes(DialogResult.OK))
                 using (FPGT_Loader window = Ui.StartWindow())
                 {
-                    Answer("Optionsdialog", f => { ((Optionsdialog)f).radioGerman.Checked = true; f.AcceptButton.PerformClick(); });
+                    Ui.Answer("Optionsdialog", f => { ((Optionsdialog)f).radioGerman.Checked = true; f.AcceptButton.PerformClick(); });
                     Ui.Click(window, "spracheToolStripMenuItem");
                     Assert.Equal(Setting("REGISTRY_LANG_GER"), FPGT_Loader.ReadRegistryValue(Registry.CurrentUser, strPath, strKey));
-                    Assert.Contains(Res("IDS_LANGUAGECHANGED"), boxes.All);
+                    Assert.Contains(Ui.Res("IDS_LANGUAGECHANGED"), boxes.All);
                 }
                 using (FPGT_Loader window = Ui.StartWindow())
                 {
@@ -273,7 +227,7 @@ namespace PLCandGTUpDownLoader.Tests
             using (FPGT_Loader window = Ui.StartWindow())
             {
                 string strVersion = null, strLimited = null;
-                Answer("AboutBox", f =>
+                Ui.Answer("AboutBox", f =>
                 {
                     strVersion = ((AboutBox)f).labelVersion.Text;
                     strLimited = ((AboutBox)f).labelLimitedHeader.Text + " " + ((AboutBox)f).labelLimitedVersion.Text;
@@ -281,7 +235,7 @@ namespace PLCandGTUpDownLoader.Tests
                 });
                 Ui.Click(window, "aboutToolStripMenuItem");
                 Assert.Contains("2.0.1.0", strVersion);
-                Assert.Contains(Res("IDS_LIMITED_HEADER"), strLimited);
+                Assert.Contains(Ui.Res("IDS_LIMITED_HEADER"), strLimited);
                 string strBuildDate = typeof(FPGT_Loader).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "BuildDate").Value;
                 Assert.Contains(DateTime.Parse(strBuildDate).AddDays(90).ToShortDateString(), strLimited);
                 Assert.False(AboutBox.IsDateRunOut());
@@ -299,7 +253,7 @@ namespace PLCandGTUpDownLoader.Tests
             {
                 PLCData(window).IsDataDirty = true;
                 Ui.Click(window, "exitToolStripMenuItem");
-                Assert.Contains(Res("IDS_PLCDATA_NOT_SAVED"), boxes.All);
+                Assert.Contains(Ui.Res("IDS_PLCDATA_NOT_SAVED"), boxes.All);
                 Assert.Equal(bCloses, window.IsDisposed || !window.Visible);
             }
         }
@@ -325,7 +279,7 @@ namespace PLCandGTUpDownLoader.Tests
                 Ui.Click(window, "buttonLess");
                 Assert.Equal(new[] { 500, 376 }, new[] { window.Width, window.Height });
                 Assert.False(group.Visible);
-                Assert.Equal(Res("IDS_BUTTON_MORE"), buttonLess.Text);
+                Assert.Equal(Ui.Res("IDS_BUTTON_MORE"), buttonLess.Text);
 
                 SelectTab(window, 0);
                 Assert.Equal(new[] { 500, 420 }, new[] { window.Width, window.Height });
@@ -367,8 +321,8 @@ namespace PLCandGTUpDownLoader.Tests
                 window.textPLC_WriteLastAddress_DT.Text = strLast;
                 Raise(window.textPLC_WriteLastAddress_DT, "OnValidated", EventArgs.Empty);
                 ErrorProvider errors = Ui.Get<ErrorProvider>(window, "errorProviderRanges");
-                Assert.Equal(strFirstError == "" ? "" : Res(strFirstError), errors.GetError(window.textPLC_WriteFirstAddress_DT));
-                Assert.Equal(strLastError == "" ? "" : Res(strLastError), errors.GetError(window.textPLC_WriteLastAddress_DT));
+                Assert.Equal(strFirstError == "" ? "" : Ui.Res(strFirstError), errors.GetError(window.textPLC_WriteFirstAddress_DT));
+                Assert.Equal(strLastError == "" ? "" : Ui.Res(strLastError), errors.GetError(window.textPLC_WriteLastAddress_DT));
                 Assert.Equal(strFirstError + strLastError == "", window.DownloadFromGTorPLC.Enabled);
             }
         }
