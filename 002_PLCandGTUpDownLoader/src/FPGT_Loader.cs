@@ -868,7 +868,7 @@ namespace PLCandGTUpDownLoader
                 || iCommunicationMode == iTYPE_COMINTERFACE_MODEM)
             {
                 sbTempAssembling.Append("COM");
-                sbTempAssembling.Append(Convert.ToString(actParameter[1]));
+                sbTempAssembling.Append(Convert.ToString(actParameter[1]) + ",");
                 // A baud code outside the listed values appends nothing here.
                 switch (actParameter[2])
                 {
