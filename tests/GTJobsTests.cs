@@ -107,7 +107,7 @@ namespace PLCandGTUpDownLoader.Tests
                 window.checkGT_AdditionallyDownloadOperationSecuritySettings.Checked = false;
                 Run(window, "DownloadFromGTorPLC", "m_threadGTDownloadThread");
 
-                Assert.Equal(3, boxes.Texts.Count);     // upload: restart, include firmware; download: restart
+                Assert.True(boxes.Texts.Count == 3, boxes.All);     // upload: restart, include firmware; download: restart
                 Assert.Equal(Ui.Res("IDS_STATUS_DOWNLOAD_FINISHED"), window.toolStripStatusPath.Text);
                 Assert.Equal(strPanelImage.Replace("level", "Level"), panel.Image);
 
