@@ -27,11 +27,5 @@ namespace FP_CONNECTLib
         public int PortOpen(int nType, int nPathCode) { m_bPortOpen = true; return 0; }
 
         public void PortClose() { m_bPortOpen = false; }
-
-        public object ImportFPFile(string strFPFilePath, ref int rnPlcCode, ref string rstrError)
-        {
-            rstrError = "not implemented";
-            return null;
-        }
     }
 }
