@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Resources;
-using System.Threading;
 using System.Windows.Forms;
 using FP_CONNECTLib;
 using PLCandGTUpDownLoader;
@@ -47,28 +45,6 @@ namespace PLCandGTUpDownLoader.Tests
             return ((short[])window.m_ocxFP_Connect.m_SimulatedPLC.Read(strAddress, 1, ref strError))[0];
         }
 
-        private static string Text(string strResource)
-        {
-            return new ResourceManager("PLCandGTUpDownLoader.Properties.Resources", typeof(FPGT_Loader).Assembly).GetString(strResource);
-        }
-
-        /// <summary>Answers the window's next file dialog with the path, as a user would type it.</summary>
-        private static void AnswerFileDialog(FPGT_Loader window, string strDialog, string strPath)
-        {
-            FileDialog dialog = Ui.Get<FileDialog>(window, strDialog);
-            new Thread(() =>
-            {
-                Form form;
-                while ((form = Ui.Get<Form>(dialog, "form")) == null || !form.Visible)
-                    Thread.Sleep(20);
-                form.BeginInvoke((MethodInvoker)delegate
-                {
-                    Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = strPath;
-                    Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
-                });
-            }) { IsBackground = true }.Start();
-        }
-
         [Fact]
         public void ReadStatusShowsTypeFirmwareModeAndClock()
         {
@@ -104,9 +80,9 @@ namespace PLCandGTUpDownLoader.Tests
                 Assert.Equal(data.m_strPLCCodeAndSystemRegister_1, PLCProgram(window, 0));
                 Assert.Equal(100, Register(window, "DT0"));
 
-                AnswerFileDialog(window, "saveFileDialog", strFile);
+                Ui.AnswerFileDialog(window, "saveFileDialog", strFile);
                 Ui.Click(window, "ikonSaveProject");
-                AnswerFileDialog(window, "openFileDialog", strFile);
+                Ui.AnswerFileDialog(window, "openFileDialog", strFile);
                 Ui.Click(window, "openToolStripMenuItem");
 
                 PLC_UpDownTransfer opened = Data(window);
@@ -148,7 +124,7 @@ namespace PLCandGTUpDownLoader.Tests
                 Assert.Equal(50, Register(window, "SV0"));
                 Assert.Equal(88, Register(window, "SV1"));
                 Assert.Equal("Run", window.labelPLC_Status.Text);
-                Assert.Contains(Text("IDS_DOWNLOAD_FINISHED_SWITCH_TO_RUN_MODE"), boxes.All);
+                Assert.Contains(Ui.Res("IDS_DOWNLOAD_FINISHED_SWITCH_TO_RUN_MODE"), boxes.All);
             }
         }
 
@@ -241,7 +217,7 @@ namespace PLCandGTUpDownLoader.Tests
 
                 Assert.Equal(bUploaded, Data(window).IsDataUploaded);
                 Assert.Equal(bUploaded ? "SIGMA MAIN V1: ST X0 OT Y0 ED" : "", Data(window).m_strPLCCodeAndSystemRegister_1);
-                Assert.Equal(!bUploaded, boxes.All.Contains(Text("IDS_PASSWORD_PROTECTED")));
+                Assert.Equal(!bUploaded, boxes.All.Contains(Ui.Res("IDS_PASSWORD_PROTECTED")));
                 string strError = "";
                 // The PLC is locked again after the transfer.
                 Assert.Equal((short)255, ((short[])window.m_ocxFP_Connect.m_SimulatedPLC.IsPLCProtected(ref strError))[2]);
@@ -258,11 +234,11 @@ namespace PLCandGTUpDownLoader.Tests
             using (var boxes = new MessageBoxes(DialogResult.Yes))
             using (FPGT_Loader window = StartOnPLCTab())
             {
-                AnswerFileDialog(window, "openFileDialog", strBad);
+                Ui.AnswerFileDialog(window, "openFileDialog", strBad);
                 Ui.Click(window, "openToolStripMenuItem");
-                Assert.Contains(Text("IDS_ERROR_FILE_CONTENT") + " Not an .fp file", boxes.All);
+                Assert.Contains(Ui.Res("IDS_ERROR_FILE_CONTENT") + " Not an .fp file", boxes.All);
 
-                AnswerFileDialog(window, "openFileDialog", strGood);
+                Ui.AnswerFileDialog(window, "openFileDialog", strGood);
                 Ui.Click(window, "openToolStripMenuItem");
                 Assert.Equal(68, Data(window).m_nPLCCode);
                 Assert.Equal("FPSIGMA", window.labelPLC_Type.Text);

@@ -103,11 +103,18 @@ namespace PLCandGTUpDownLoader.Tests
         public static void AnswerFileDialog(FPGT_Loader window, string strDialog, string strPath)
         {
             FileDialog dialog = Get<FileDialog>(window, strDialog);
-            Answer("DialogForm", f =>
+            new Thread(() =>
             {
-                Get<ComboBox>(dialog, "fileNameComboBox").Text = strPath;
-                Get<Button>(dialog, "openSaveButton").PerformClick();
-            });
+                Form form;
+                for (DateTime end = DateTime.Now.AddSeconds(30); (form = Get<Form>(dialog, "form")) == null || !form.Visible; Thread.Sleep(20))
+                    if (DateTime.Now > end)
+                        return;
+                form.BeginInvoke((MethodInvoker)delegate
+                {
+                    Get<ComboBox>(dialog, "fileNameComboBox").Text = strPath;
+                    Get<Button>(dialog, "openSaveButton").PerformClick();
+                });
+            }) { IsBackground = true }.Start();
         }
 
         /// <summary>Pumps the window's messages until the condition holds.</summary>
