@@ -48,7 +48,7 @@ namespace PLCandGTUpDownLoader.Tests
         [Fact]
         public void ReadStatusShowsTypeFirmwareModeAndClock()
         {
-            using (new MessageBoxes(DialogResult.OK))
+            using (var boxes = new MessageBoxes(DialogResult.OK))
             using (FPGT_Loader window = StartOnPLCTab())
             {
                 Run(window, "DeviceStatus", "m_threadPLCReadStatusInformation");
@@ -57,6 +57,30 @@ namespace PLCandGTUpDownLoader.Tests
                 Assert.Equal("1.20", window.labelPLC_FirmwareVersion.Text);
                 Assert.Equal("Run", window.labelPLC_Status.Text);
                 Assert.InRange(DateTime.Parse(window.labelPLC_Time.Text), DateTime.Now.AddMinutes(-1), DateTime.Now);
+
+                // Another PLC than the uploaded one: the box asks; no (here OK) keeps the project.
+                Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
+                window.m_ocxFP_Connect.m_SimulatedPLC.Load("fp2");
+                Run(window, "DeviceStatus", "m_threadPLCReadStatusInformation");
+                Assert.Contains(Ui.Res("IDS_DO_YOU_WANT_TO_CONTINUE"), boxes.All);
+                Assert.Equal(68, Data(window).m_nPLCCode);
+            }
+        }
+
+        [Fact]
+        public void CancelStopsTheUpload()
+        {
+            using (new MessageBoxes(DialogResult.Yes))
+            using (FPGT_Loader window = StartOnPLCTab())
+            {
+                Ui.Click(window, "UploadFromGTorPLC");
+                Ui.WaitFor(() => Ui.Get<Button>(window, "buttonCancel").Visible);
+                Ui.Click(window, "buttonCancel");
+                Ui.WaitForThread(window, "m_threadPLCUploadThread");
+
+                Assert.Equal(Ui.Res("IDS_STATUS_CANCELED"), window.toolStripStatusPath.Text);
+                Assert.False(Data(window).IsDataUploaded);
+                Assert.Null(Data(window).m_ashortDataDT);
             }
         }
 

@@ -46,7 +46,7 @@ namespace PLCandGTUpDownLoader
             if (m_Data.IsDataUploaded == true && m_Data.m_nPLCCode != arDummy[0])
             {
                 // Display a warning, but continue with transfer.
-                if (MessageBox.Show(Properties.Resources.IDS_WARNING_DIFFERENT_DEVICE_STATUS_READ, Properties.Resources.IDS_CAPTION_TRANSFER,
+                if (MessageBox.Show(Properties.Resources.IDS_WARNING_DIFFERENT_DEVICE_STATUS_READ + "\n\n" + Properties.Resources.IDS_DO_YOU_WANT_TO_CONTINUE, Properties.Resources.IDS_CAPTION_TRANSFER,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     MethodInvoker methodCreatePLCObjects = (MethodInvoker)(() => {
@@ -72,7 +72,7 @@ namespace PLCandGTUpDownLoader
         #region upload-sequence
         public void Execute_UploadSequenceThread()
         {
-            m_FPGT_Loader.SetControlEnableStateWhileTransferingData(false);
+            m_FPGT_Loader.SetControlEnableStateWhileTransferingData(false, true);
 
             // Open port.
             m_FPGT_Loader.toolStripStatusPath.Text = Properties.Resources.IDS_STATUS_OPEN_PORT;
