@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -103,6 +104,8 @@ namespace PLCandGTUpDownLoader.Tests
         public static void AnswerFileDialog(FPGT_Loader window, string strDialog, string strPath)
         {
             FileDialog dialog = Get<FileDialog>(window, strDialog);
+            // Mono's dialog otherwise opens in the folder it used last, which may be gone.
+            dialog.InitialDirectory = Path.GetDirectoryName(strPath);
             new Thread(() =>
             {
                 Form form;
