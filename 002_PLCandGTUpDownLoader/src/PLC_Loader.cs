@@ -19,52 +19,6 @@ namespace PLCandGTUpDownLoader
         private bool m_bPLCHasMoreThan1ProgramMemory;
         private bool m_bSigma40kWILOSPecialEdition;
 
-        /// <summary>
-        /// error code
-        /// </summary>
-        const  int NO_FP_CONNECT_ERROR                  =  0      ;
-        const  int FP_CONNECT_ERROR_BASE                = -20000  ;
-        const  int ERROR_PORT_CLOSED                    = -20001  ;
-        const  int ERROR_WRITEDATA_MISSING              = -20002  ;
-        const  int ERROR_STATIONNUMBER_OUT_OF_RANGE     = -20003  ;
-        const  int ERROR_DOWNLOAD_PLCCODE_MISSING       = -20004  ;
-        const  int ERROR_REGISTER_OUT_OF_RANGE          = -20005  ;
-        const  int ERROR_STRING_TO_LARGE                = -20006  ;
-        const  int ERROR_INVALID_LANGUAGE_CODE          = -20008  ;
-        const  int ERROR_INVALID_COMSETTING             = -20009  ;
-        const  int ERROR_COMSETTING_PORTISOPEN          = -20010  ;
-        const  int ERROR_COMSETTING_INVALID_SIZE        = -20011  ;
-        const  int ERROR_FP_INVALIDPATH                 = -20012  ;
-        const  int ERROR_FP_NO_FP_FILE                  = -20013  ;
-        const  int ERROR_FP_FILEOPEN                    = -20014  ;
-        const  int ERROR_FP_INVALIDHEADER1              = -20015  ;
-        const  int ERROR_FP_INVALIDHEADER2              = -20016  ;
-        const  int ERROR_FP_INVALIDHEADER3              = -20017  ;
-        const  int ERROR_FP_INVALIDVERSION              = -20018  ;
-        const  int ERROR_FP_PLC_NOTSUPPORTED            = -20019  ;
-        const  int ERROR_FP_INVALIDHEADER6              = -20020  ;
-        const  int ERROR_SYSREG_FORMAT1                 = -20021  ;
-        const  int ERROR_SYSREG_FORMAT2                 = -20022  ;
-        const  int ERROR_SYSREG_FORMAT3                 = -20023  ;
-        const  int ERROR_PROGRAM_FORMAT1                = -20025  ;
-        const  int ERROR_PROGRAM_FORMAT2                = -20026  ;
-        const  int ERROR_PROGRAM_FORMAT3                = -20027  ;
-        const  int ERROR_PROGRAM_FORMAT4                = -20028  ;
-        const  int ERROR_PROGRAM_FORMAT5                = -20029  ;
-        const  int ERROR_MACHINE_FORMAT1                = -20030  ;
-        const  int ERROR_MACHINE_FORMAT2                = -20031  ;
-        const  int ERROR_MACHINE_FORMAT3                = -20032  ;
-        const  int ERROR_MACHINE_FORMAT4                = -20033  ;
-        const  int ERROR_CONFIG_FORMAT1                 = -20034  ;
-        const  int ERROR_CONFIG_FORMAT2                 = -20035  ;
-        const  int ERROR_CONFIG_FORMAT3                 = -20036  ;
-        const  int ERROR_CONFIG_FORMAT4                 = -20037  ;
-        const  int ERROR_UPLOAD_PLCHEADER               = -20038  ;
-        const  int ERROR_PLCTYPE_MISMATCH               = -20039  ;
-        const  int ERROR_FPFILE_DOWNLOAD                = -20040  ;
-        const  int ERROR_LAST_OPERATION                 = -20041  ;
-        const  int FP_CONNECT_WARNING_BASE              = -25000  ;
-        const  int WARNING_PLC_STRING_SIZE              = -25001  ;
         //- Password Type
         const int NEWPASSWORD = 0;
         const int DELETEPASSWORD = 1;
