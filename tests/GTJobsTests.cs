@@ -30,24 +30,13 @@ namespace PLCandGTUpDownLoader.Tests
             return window;
         }
 
-        static void Run(FPGT_Loader window, string strButton, string strThreadField)
-        {
-            Ui.Click(window, strButton);
-            Ui.WaitForThread(window, strThreadField);
-        }
-
-        static GT_UpDownTransfer Project(FPGT_Loader window)
-        {
-            return Ui.Get<GT_Loader>(window, "m_GT_Loader").m_Data;
-        }
-
         [Fact]
         public void ReadStatusShowsPanelTypeFirmwareAndPLCDrivers()
         {
             using (FPGT_Loader window = StartWindow("GT7xx.txt"))
             using (var boxes = new MessageBoxes(DialogResult.OK))
             {
-                Run(window, "DeviceStatus", "m_threadGTReadStatusInformation");
+                Ui.Run(window, "DeviceStatus", "m_threadGTReadStatusInformation");
 
                 Assert.Equal("", boxes.All);
                 Assert.StartsWith("GT707 (", window.labelGT_PanelType.Text);
@@ -68,9 +57,9 @@ namespace PLCandGTUpDownLoader.Tests
             using (FPGT_Loader window = StartWindow(strImage, strPassword))
             using (var boxes = new MessageBoxes(DialogResult.Yes, DialogResult.No))
             {
-                Run(window, "UploadFromGTorPLC", "m_threadGTUploadThread");
+                Ui.Run(window, "UploadFromGTorPLC", "m_threadGTUploadThread");
 
-                GT_UpDownTransfer data = Project(window);
+                GT_UpDownTransfer data = Ui.GTData(window);
                 Assert.Equal(2, boxes.Texts.Count);     // restart, include firmware
                 Assert.Equal(Ui.Res("IDS_STATUS_UPLOAD_FINISHED"), window.toolStripStatusPath.Text);
                 Assert.True(data.IsDataUploaded && data.IsDataDirty);
@@ -93,19 +82,19 @@ namespace PLCandGTUpDownLoader.Tests
             {
                 SimulatedGTPanel panel = window.m_ocxFP_Connect.GTPanel;
                 string strPanelImage = panel.Image;
-                Run(window, "UploadFromGTorPLC", "m_threadGTUploadThread");
+                Ui.Run(window, "UploadFromGTorPLC", "m_threadGTUploadThread");
                 Ui.AnswerFileDialog(window, "saveFileDialog", strFile);
                 Ui.Click(window, "ikonSaveProject");
                 Ui.AnswerFileDialog(window, "openFileDialog", strFile);
                 Ui.Click(window, "openProject");
                 File.Delete(strFile);
-                Assert.True(Project(window).IsThisAnOpenedProject);
+                Assert.True(Ui.GTData(window).IsThisAnOpenedProject);
 
                 // The panel now holds other screens; its own security settings stay (option off).
                 panel.Image = strPanelImage.Replace("Screen", "Old screen").Replace("level", "Level");
                 window.txtGT_Password.Text = strPassword;
                 window.checkGT_AdditionallyDownloadOperationSecuritySettings.Checked = false;
-                Run(window, "DownloadFromGTorPLC", "m_threadGTDownloadThread");
+                Ui.Run(window, "DownloadFromGTorPLC", "m_threadGTDownloadThread");
 
                 Assert.True(boxes.Texts.Count == 3, boxes.All);     // upload: restart, include firmware; download: restart
                 Assert.Equal(Ui.Res("IDS_STATUS_DOWNLOAD_FINISHED"), window.toolStripStatusPath.Text);
@@ -113,7 +102,7 @@ namespace PLCandGTUpDownLoader.Tests
 
                 panel.Image = DeviceImage(strOtherImage);
                 string strOtherPanelImage = panel.Image;
-                Run(window, "DownloadFromGTorPLC", "m_threadGTDownloadThread");
+                Ui.Run(window, "DownloadFromGTorPLC", "m_threadGTDownloadThread");
 
                 Assert.StartsWith(Ui.Res("IDS_STATUS_DOWNLOAD") + ": " + Ui.Res("IDS_DIFFERENT_GT_PANEL_TYPE"), boxes.Texts.Last());
                 Assert.Equal(strOtherPanelImage, panel.Image);
@@ -132,8 +121,8 @@ namespace PLCandGTUpDownLoader.Tests
                 Ui.WaitForThread(window, "m_threadGTUploadThread");
 
                 Assert.Equal(Ui.Res("IDS_STATUS_CANCELED"), window.toolStripStatusPath.Text);
-                Assert.False(Project(window).IsDataUploaded);
-                Assert.Empty(Project(window).m_arraylist_abyteUserDataScreen);
+                Assert.False(Ui.GTData(window).IsDataUploaded);
+                Assert.Empty(Ui.GTData(window).m_arraylist_abyteUserDataScreen);
             }
         }
 
@@ -150,10 +139,10 @@ namespace PLCandGTUpDownLoader.Tests
             {
                 window.m_ocxFP_Connect.GTPanel.Connected = !strEdit.Contains("disconnected");
                 window.txtGT_Password.Text = strPassword;
-                Run(window, strButton, strButton == "DeviceStatus" ? "m_threadGTReadStatusInformation" : "m_threadGTUploadThread");
+                Ui.Run(window, strButton, strButton == "DeviceStatus" ? "m_threadGTReadStatusInformation" : "m_threadGTUploadThread");
 
                 Assert.Contains(Ui.Res(strMessage).Split('{')[0], boxes.All);
-                Assert.False(Project(window).IsDataUploaded);
+                Assert.False(Ui.GTData(window).IsDataUploaded);
             }
         }
 

@@ -22,17 +22,6 @@ namespace PLCandGTUpDownLoader.Tests
             return window;
         }
 
-        private static void Run(FPGT_Loader window, string strItem, string strThread)
-        {
-            Ui.Click(window, strItem);
-            Ui.WaitForThread(window, strThread);
-        }
-
-        private static PLC_UpDownTransfer Data(FPGT_Loader window)
-        {
-            return Ui.Get<PLC_Loader>(window, "m_PLC_Loader").m_Data;
-        }
-
         private static string PLCProgram(FPGT_Loader window, int nBlock)
         {
             string strError = "";
@@ -51,7 +40,7 @@ namespace PLCandGTUpDownLoader.Tests
             using (var boxes = new MessageBoxes(DialogResult.OK))
             using (FPGT_Loader window = StartOnPLCTab())
             {
-                Run(window, "DeviceStatus", "m_threadPLCReadStatusInformation");
+                Ui.Run(window, "DeviceStatus", "m_threadPLCReadStatusInformation");
 
                 Assert.Equal("FPSIGMA 32k", window.labelPLC_Type.Text);
                 Assert.Equal("1.20", window.labelPLC_FirmwareVersion.Text);
@@ -59,11 +48,11 @@ namespace PLCandGTUpDownLoader.Tests
                 Assert.InRange(DateTime.Parse(window.labelPLC_Time.Text), DateTime.Now.AddMinutes(-1), DateTime.Now);
 
                 // Another PLC than the uploaded one: the box asks; no (here OK) keeps the project.
-                Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
+                Ui.Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
                 window.m_ocxFP_Connect.m_SimulatedPLC.Load("fp2");
-                Run(window, "DeviceStatus", "m_threadPLCReadStatusInformation");
+                Ui.Run(window, "DeviceStatus", "m_threadPLCReadStatusInformation");
                 Assert.Contains(Ui.Res("IDS_DO_YOU_WANT_TO_CONTINUE"), boxes.All);
-                Assert.Equal(68, Data(window).m_nPLCCode);
+                Assert.Equal(68, Ui.PLCData(window).m_nPLCCode);
             }
         }
 
@@ -79,8 +68,8 @@ namespace PLCandGTUpDownLoader.Tests
                 Ui.WaitForThread(window, "m_threadPLCUploadThread");
 
                 Assert.Equal(Ui.Res("IDS_STATUS_CANCELED"), window.toolStripStatusPath.Text);
-                Assert.False(Data(window).IsDataUploaded);
-                Assert.Null(Data(window).m_ashortDataDT);
+                Assert.False(Ui.PLCData(window).IsDataUploaded);
+                Assert.Null(Ui.PLCData(window).m_ashortDataDT);
             }
         }
 
@@ -92,9 +81,9 @@ namespace PLCandGTUpDownLoader.Tests
             using (FPGT_Loader window = StartOnPLCTab())
             {
                 window.checkPLC_Flash.Checked = true;
-                Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
+                Ui.Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
 
-                PLC_UpDownTransfer data = Data(window);
+                PLC_UpDownTransfer data = Ui.PLCData(window);
                 Assert.True(data.IsDataUploaded);
                 Assert.Equal("SIGMA MAIN V1: ST X0 OT Y0 ED", data.m_strPLCCodeAndSystemRegister_1);
                 Assert.Equal(new short[] { 100, 101, 102, 103 }, data.m_ashortDataDT.Take(4));
@@ -109,7 +98,7 @@ namespace PLCandGTUpDownLoader.Tests
                 Ui.AnswerFileDialog(window, "openFileDialog", strFile);
                 Ui.Click(window, "openToolStripMenuItem");
 
-                PLC_UpDownTransfer opened = Data(window);
+                PLC_UpDownTransfer opened = Ui.PLCData(window);
                 Assert.NotSame(data, opened);
                 Assert.True(opened.IsThisAnOpenedProject);
                 Assert.Equal(data.m_strPLCCodeAndSystemRegister_1, opened.m_strPLCCodeAndSystemRegister_1);
@@ -128,8 +117,8 @@ namespace PLCandGTUpDownLoader.Tests
             using (var boxes = new MessageBoxes(DialogResult.Yes))
             using (FPGT_Loader window = StartOnPLCTab())
             {
-                Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
-                PLC_UpDownTransfer data = Data(window);
+                Ui.Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
+                PLC_UpDownTransfer data = Ui.PLCData(window);
                 data.m_strPLCCodeAndSystemRegister_1 = "SIGMA MAIN V2: ST X0 OT Y1 ED";
                 data.m_ashortDataDT[0] = 555;
                 data.m_ashortDataDT[32711] = 999;
@@ -140,7 +129,7 @@ namespace PLCandGTUpDownLoader.Tests
                 window.textPLC_WriteLastAddress_SV.Text = "1";
                 window.checkPLC_DoNotOverwriteRetainRegister.Checked = bKeepRetain;
 
-                Run(window, "DownloadFromGTorPLC", "m_threadPLCDownloadThread");
+                Ui.Run(window, "DownloadFromGTorPLC", "m_threadPLCDownloadThread");
 
                 Assert.Equal("SIGMA MAIN V2: ST X0 OT Y1 ED", PLCProgram(window, 0));
                 Assert.Equal(555, Register(window, "DT0"));
@@ -160,9 +149,9 @@ namespace PLCandGTUpDownLoader.Tests
                 using (new MessageBoxes(DialogResult.Yes))
                 {
                     window.checkPLC_Flash.Checked = true;
-                    Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
-                    Data(window).m_ashortFlashData[0] = 21;
-                    Run(window, "DownloadFromGTorPLC", "m_threadPLCDownloadThread");
+                    Ui.Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
+                    Ui.PLCData(window).m_ashortFlashData[0] = 21;
+                    Ui.Run(window, "DownloadFromGTorPLC", "m_threadPLCDownloadThread");
                     Assert.Equal("SIGMA MAIN V1: ST X0 OT Y0 ED", PLCProgram(window, 0));
                 }
                 using (new MessageBoxes(DialogResult.No)) // the uploaded project is not saved
@@ -172,8 +161,8 @@ namespace PLCandGTUpDownLoader.Tests
                 using (new MessageBoxes(DialogResult.Yes))
                 {
                     window.checkPLC_Flash.Checked = true;
-                    Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
-                    Assert.Equal(new short[] { 21, 12, 13 }, Data(window).m_ashortFlashData.Take(3));
+                    Ui.Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
+                    Assert.Equal(new short[] { 21, 12, 13 }, Ui.PLCData(window).m_ashortFlashData.Take(3));
                 }
             }
         }
@@ -186,10 +175,10 @@ namespace PLCandGTUpDownLoader.Tests
             {
                 string strError = "";
                 window.m_ocxFP_Connect.m_SimulatedPLC.Write("DT90054", 3, new short[] { 0x0809, 0x0607, 0x3005 }, ref strError);
-                Run(window, "ReadRTCButton", "m_threadPLCReadStatusInformation");
+                Ui.Run(window, "ReadRTCButton", "m_threadPLCReadStatusInformation");
                 Assert.Equal(new DateTime(2030, 5, 6, 7, 8, 9), DateTime.Parse(window.labelPLC_Time.Text));
 
-                Run(window, "WriteRTCButton", "m_threadPLCReadStatusInformation");
+                Ui.Run(window, "WriteRTCButton", "m_threadPLCReadStatusInformation");
                 Assert.InRange(DateTime.Parse(window.labelPLC_Time.Text), DateTime.Now.AddMinutes(-1), DateTime.Now);
             }
         }
@@ -202,27 +191,27 @@ namespace PLCandGTUpDownLoader.Tests
             {
                 SimulatedPLC plc = window.m_ocxFP_Connect.m_SimulatedPLC;
                 string strError = "";
-                Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
-                Assert.Equal("FP2 SUB V2: ST X2 OT Y3 ED", Data(window).m_strPLCCodeAndSystemRegister_2);
-                Assert.Equal(new short[] { 31, 32 }, Data(window).m_ashortDataCEV.Take(2));
+                Ui.Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
+                Assert.Equal("FP2 SUB V2: ST X2 OT Y3 ED", Ui.PLCData(window).m_strPLCCodeAndSystemRegister_2);
+                Assert.Equal(new short[] { 31, 32 }, Ui.PLCData(window).m_ashortDataCEV.Take(2));
                 Ui.Call(window, "TransferDropDownOpening", null, EventArgs.Empty);
                 Assert.True(Ui.Get<ToolStripMenuItem>(window, "memoryTransferRAMtoROMMenuItem").Available);
                 Assert.True(window.checkPLC_BoxTransferRAMtoROM.Enabled);
 
                 window.checkPLC_BoxTransferRAMtoROM.Checked = true;
-                Data(window).m_strPLCCodeAndSystemRegister_1 = "FP2 MAIN V3";
-                Run(window, "DownloadFromGTorPLC", "m_threadPLCDownloadThread");
+                Ui.PLCData(window).m_strPLCCodeAndSystemRegister_1 = "FP2 MAIN V3";
+                Ui.Run(window, "DownloadFromGTorPLC", "m_threadPLCDownloadThread");
                 plc.ChangePLCMode(0, ref strError);
                 plc.ClearProgram(ref strError);
-                Run(window, "memoryTransferROM2RAMMenuItem", "m_threadPLC_RAM_ROM_TransferThread");
+                Ui.Run(window, "memoryTransferROM2RAMMenuItem", "m_threadPLC_RAM_ROM_TransferThread");
                 Assert.Equal("FP2 MAIN V3", PLCProgram(window, 0));
                 Assert.Equal("FP2 SUB V2: ST X2 OT Y3 ED", PLCProgram(window, 1));
 
                 string strCode = "FP2 MAIN V4";
                 plc.DownloadPLCCode(0, ref strCode, ref strError);
-                Run(window, "memoryTransferRAMtoROMMenuItem", "m_threadPLC_RAM_ROM_TransferThread");
+                Ui.Run(window, "memoryTransferRAMtoROMMenuItem", "m_threadPLC_RAM_ROM_TransferThread");
                 plc.ClearProgram(ref strError);
-                Run(window, "memoryTransferROM2RAMMenuItem", "m_threadPLC_RAM_ROM_TransferThread");
+                Ui.Run(window, "memoryTransferROM2RAMMenuItem", "m_threadPLC_RAM_ROM_TransferThread");
                 Assert.Equal("FP2 MAIN V4", PLCProgram(window, 0));
             }
         }
@@ -237,10 +226,10 @@ namespace PLCandGTUpDownLoader.Tests
             {
                 window.m_ocxFP_Connect.m_SimulatedPLC.m_strPassword = "1234";
                 window.txtPLC_Password.Text = strPassword;
-                Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
+                Ui.Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
 
-                Assert.Equal(bUploaded, Data(window).IsDataUploaded);
-                Assert.Equal(bUploaded ? "SIGMA MAIN V1: ST X0 OT Y0 ED" : "", Data(window).m_strPLCCodeAndSystemRegister_1);
+                Assert.Equal(bUploaded, Ui.PLCData(window).IsDataUploaded);
+                Assert.Equal(bUploaded ? "SIGMA MAIN V1: ST X0 OT Y0 ED" : "", Ui.PLCData(window).m_strPLCCodeAndSystemRegister_1);
                 Assert.Equal(!bUploaded, boxes.All.Contains(Ui.Res("IDS_PASSWORD_PROTECTED")));
                 string strError = "";
                 // The PLC is locked again after the transfer.
@@ -264,10 +253,10 @@ namespace PLCandGTUpDownLoader.Tests
 
                 Ui.AnswerFileDialog(window, "openFileDialog", strGood);
                 Ui.Click(window, "openToolStripMenuItem");
-                Assert.Equal(68, Data(window).m_nPLCCode);
+                Assert.Equal(68, Ui.PLCData(window).m_nPLCCode);
                 Assert.Equal("FPSIGMA", window.labelPLC_Type.Text);
 
-                Run(window, "DownloadFromGTorPLC", "m_threadPLCDownloadThread");
+                Ui.Run(window, "DownloadFromGTorPLC", "m_threadPLCDownloadThread");
                 Assert.Equal("SIGMA IMPORTED: ST X1 OT Y1 ED", PLCProgram(window, 0));
             }
             File.Delete(strBad);
@@ -282,8 +271,8 @@ namespace PLCandGTUpDownLoader.Tests
             using (new MessageBoxes(DialogResult.Yes))
             using (FPGT_Loader window = StartOnPLCTab(strImage))
             {
-                Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
-                PLC_UpDownTransfer data = Data(window);
+                Ui.Run(window, "UploadFromGTorPLC", "m_threadPLCUploadThread");
+                PLC_UpDownTransfer data = Ui.PLCData(window);
                 Assert.Equal(new[] { nLastDT, nLastFL, nLastCEV }, new[] { data.m_nLastregisterDT, data.m_nLastregisterFL, data.m_nLastregisterCEV });
                 Assert.Equal(nLastDT + 1, data.m_ashortDataDT.Length);
                 Assert.Equal(nLastCEV < 0, data.m_ashortDataCEV == null);

@@ -120,6 +120,23 @@ namespace PLCandGTUpDownLoader.Tests
             }) { IsBackground = true }.Start();
         }
 
+        /// <summary>Clicks a menu item or button and waits until the worker thread it starts has ended.</summary>
+        public static void Run(FPGT_Loader window, string strItem, string strThreadField)
+        {
+            Click(window, strItem);
+            WaitForThread(window, strThreadField);
+        }
+
+        public static GT_UpDownTransfer GTData(FPGT_Loader window)
+        {
+            return Get<GT_Loader>(window, "m_GT_Loader").m_Data;
+        }
+
+        public static PLC_UpDownTransfer PLCData(FPGT_Loader window)
+        {
+            return Get<PLC_Loader>(window, "m_PLC_Loader").m_Data;
+        }
+
         /// <summary>Pumps the window's messages until the condition holds.</summary>
         public static void WaitFor(Func<bool> condition, int timeoutMs = 60000)
         {

@@ -38,16 +38,6 @@ namespace PLCandGTUpDownLoader.Tests
             Application.DoEvents();
         }
 
-        private static GT_UpDownTransfer GTData(FPGT_Loader window)
-        {
-            return Ui.Get<GT_Loader>(window, "m_GT_Loader").m_Data;
-        }
-
-        private static PLC_UpDownTransfer PLCData(FPGT_Loader window)
-        {
-            return Ui.Get<PLC_Loader>(window, "m_PLC_Loader").m_Data;
-        }
-
         private static bool MenuItemEnabled(FPGT_Loader window, string strMenu, string strItem)
         {
             ToolStripMenuItem menu = Ui.Get<ToolStripMenuItem>(window, strMenu);
@@ -98,7 +88,7 @@ namespace PLCandGTUpDownLoader.Tests
             using (var boxes = new MessageBoxes(DialogResult.OK))
             using (FPGT_Loader window = Ui.StartWindow())
             {
-                GT_UpDownTransfer gt = GTData(window);
+                GT_UpDownTransfer gt = Ui.GTData(window);
                 gt.m_byteGTType = 48;
                 gt.m_nFirmwareVersion = 0x1234;
                 gt.m_abyteConfiguration = new byte[] { 1, 2, 3 };
@@ -113,7 +103,7 @@ namespace PLCandGTUpDownLoader.Tests
                 Assert.EndsWith("wintest.gtp", window.labelGT_FileName.Text);
 
                 SelectTab(window, 1);
-                PLC_UpDownTransfer plc = PLCData(window);
+                PLC_UpDownTransfer plc = Ui.PLCData(window);
                 plc.m_strPLCName = "PLC 16k";
                 plc.m_nPLCCode = 7;
                 plc.m_nLastregisterDT = 3;
@@ -125,7 +115,7 @@ namespace PLCandGTUpDownLoader.Tests
                 Ui.Click(window, "newProject");
                 Ui.AnswerFileDialog(window, "openFileDialog", strPLCPath);
                 Ui.Click(window, "openProject");
-                plc = PLCData(window);
+                plc = Ui.PLCData(window);
                 Assert.True(plc.IsThisAnOpenedProject);
                 Assert.Equal(new object[] { "PLC 16k", 7, 3 }, new object[] { plc.m_strPLCName, plc.m_nPLCCode, plc.m_nLastregisterDT });
                 Assert.Equal(new short[] { 10, 11, 12, 13 }, plc.m_ashortDataDT);
@@ -135,7 +125,7 @@ namespace PLCandGTUpDownLoader.Tests
                 Ui.Click(window, "newProject");
                 Ui.AnswerFileDialog(window, "openFileDialog", strGTPath);
                 Ui.Click(window, "openToolStripMenuItem");
-                gt = GTData(window);
+                gt = Ui.GTData(window);
                 Assert.True(gt.IsThisAnOpenedProject);
                 Assert.Equal(new object[] { (byte)48, 0x1234 }, new object[] { gt.m_byteGTType, gt.m_nFirmwareVersion });
                 Assert.Equal(new byte[] { 1, 2, 3 }, gt.m_abyteConfiguration);
@@ -145,7 +135,7 @@ namespace PLCandGTUpDownLoader.Tests
                 Ui.AnswerFileDialog(window, "openFileDialog", strPLCPath);
                 Ui.Click(window, "openProject");
                 Assert.Contains(Ui.Res("IDS_ERROR_FILE_CONTENT"), boxes.All);
-                Assert.False(GTData(window).IsThisAnOpenedProject);
+                Assert.False(Ui.GTData(window).IsThisAnOpenedProject);
                 Assert.Equal(Ui.Res("IDS_NO_DEVICE_DATA_LOADED"), window.labelGT_PanelType.Text);
             }
         }
@@ -251,7 +241,7 @@ namespace PLCandGTUpDownLoader.Tests
             using (var boxes = new MessageBoxes(answer))
             using (FPGT_Loader window = Ui.StartWindow())
             {
-                PLCData(window).IsDataDirty = true;
+                Ui.PLCData(window).IsDataDirty = true;
                 Ui.Click(window, "exitToolStripMenuItem");
                 Assert.Contains(Ui.Res("IDS_PLCDATA_NOT_SAVED"), boxes.All);
                 Assert.Equal(bCloses, window.IsDisposed || !window.Visible);
@@ -316,7 +306,7 @@ namespace PLCandGTUpDownLoader.Tests
             using (FPGT_Loader window = Ui.StartWindow())
             {
                 SelectTab(window, 1);
-                PLCData(window).m_nLastregisterDT = 99;
+                Ui.PLCData(window).m_nLastregisterDT = 99;
                 window.textPLC_WriteFirstAddress_DT.Text = strFirst;
                 window.textPLC_WriteLastAddress_DT.Text = strLast;
                 Raise(window.textPLC_WriteLastAddress_DT, "OnValidated", EventArgs.Empty);
