@@ -42,12 +42,12 @@ namespace PLCandGTUpDownLoader
     /// <summary>
     /// DEFAULT is -1, outside the check outcomes, so it can mark a result not yet set.
     /// </summary>
+    internal enum enumPasswordResult { DEFAULT = -1, PASSWORD_OK = 0, PASSWORD_NOT_SET = 1, PASSWORD_INVALID = 2, }
+
     /// <summary>
     /// Parity codes of the communication parameters.
     /// </summary>
     internal enum enumAPI_WVERROR { PARITY_NONE = 0, PARITY_ODD = 1, PARITY_EVEN = 2, PARITY_FIXED_STICK_AS_RTS = 3 }
-
-    internal enum enumPasswordResult { DEFAULT = -1, PASSWORD_OK = 0, PASSWORD_NOT_SET = 1, PASSWORD_INVALID = 2, }
 
     /// <summary>
     /// Frame sizes in bytes of the GT panel requests, by command.
