@@ -177,9 +177,7 @@ namespace PLCandGTUpDownLoader.Tests
         [Fact]
         public void OptionsWriteTheChosenLanguageForTheNextStart()
         {
-            string strPath = Setting("REGISTRY_SETTINGSPATH"), strKey = Setting("REGISTRY_LANGUAGEKEY");
-            object oldValue = FPGT_Loader.ReadRegistryValue(Registry.CurrentUser, strPath, strKey);
-            try
+            KeepingTheLanguage((strPath, strKey) =>
             {
                 using (var boxes = new MessageBoxes(DialogResult.OK))
                 using (FPGT_Loader window = Ui.StartWindow())
@@ -197,6 +195,41 @@ namespace PLCandGTUpDownLoader.Tests
                         Ui.Click(window, strItem);
                     }
                 }
+            });
+        }
+
+        // W9: after a start in each language, the help file that the window's help path names
+        // lies beside the program and holds every topic the code names: the pages that F1 opens
+        // for the options dialog, the password boxes and the two tabs, and the What's new page of
+        // context ID 108. A CHM's directory keeps its file names in plain text.
+        [Theory]
+        [InlineData("REGISTRY_LANG_ENG", "HELPPATH_ENG")]
+        [InlineData("REGISTRY_LANG_GER", "HELPPATH_DE")]
+        [InlineData("REGISTRY_LANG_ESP", "HELPPATH_ES")]
+        public void TheHelpFileOfTheLanguageHoldsEveryTopic(string strLanguage, string strHelpPath)
+        {
+            KeepingTheLanguage((strPath, strKey) =>
+            {
+                FPGT_Loader.WriteRegistryValue(Registry.CurrentUser, strPath, strKey, Setting(strLanguage));
+                using (FPGT_Loader window = Ui.StartWindow())
+                {
+                    string strHelpFile = Ui.Get<string>(window, "m_strHelpPath");
+                    Assert.Equal(Setting(strHelpPath), strHelpFile);
+                    string strContent = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, strHelpFile)));
+                    foreach (string strTopic in new[] { "85259.htm", "85260.htm", "85262.htm", "85263.htm", "whatsnew.htm" })
+                        Assert.Contains("/" + strTopic, strContent);
+                }
+            });
+        }
+
+        /// <summary>Runs action with the registry path and name of the language value, and puts the value back afterwards.</summary>
+        private static void KeepingTheLanguage(Action<string, string> action)
+        {
+            string strPath = Setting("REGISTRY_SETTINGSPATH"), strKey = Setting("REGISTRY_LANGUAGEKEY");
+            object oldValue = FPGT_Loader.ReadRegistryValue(Registry.CurrentUser, strPath, strKey);
+            try
+            {
+                action(strPath, strKey);
             }
             finally
             {
