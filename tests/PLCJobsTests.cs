@@ -128,6 +128,14 @@ namespace PLCandGTUpDownLoader.Tests
                 window.textPLC_WriteFirstAddress_SV.Text = "1";
                 window.textPLC_WriteLastAddress_SV.Text = "1";
                 window.checkPLC_DoNotOverwriteRetainRegister.Checked = bKeepRetain;
+                // WL and LD ranges that end below their retain starts: nothing past them is written.
+                window.checkPLC_RegisterWL.Checked = window.checkPLC_RegisterLD.Checked = true;
+                window.textPLC_WriteLastAddress_WL.Text = "10";
+                window.textPLC_WriteLastAddress_LD.Text = "10";
+                SimulatedPLC plc = window.m_ocxFP_Connect.m_SimulatedPLC;
+                string strError = "";
+                plc.Write("WL20", 1, new short[] { 5 }, ref strError);
+                plc.Write("LD20", 1, new short[] { 6 }, ref strError);
 
                 Ui.Run(window, "DownloadFromGTorPLC", "m_threadPLCDownloadThread");
 
@@ -136,8 +144,20 @@ namespace PLCandGTUpDownLoader.Tests
                 Assert.Equal(shortRetainedDT, Register(window, "DT32711"));
                 Assert.Equal(50, Register(window, "SV0"));
                 Assert.Equal(88, Register(window, "SV1"));
+                Assert.Equal(new short[] { 5, 6 }, new[] { Register(window, "WL20"), Register(window, "LD20") });
                 Assert.Equal("Run", window.labelPLC_Status.Text);
                 Assert.Contains(Ui.Res("IDS_DOWNLOAD_FINISHED_SWITCH_TO_RUN_MODE"), boxes.All);
+
+                // WL and LD ranges that start above the start of their second part: nothing below
+                // them is written.
+                window.textPLC_WriteFirstAddress_WL.Text = "70";
+                window.textPLC_WriteLastAddress_WL.Text = "72";
+                window.textPLC_WriteFirstAddress_LD.Text = "130";
+                window.textPLC_WriteLastAddress_LD.Text = "135";
+                plc.Write("WL66", 1, new short[] { 5 }, ref strError);
+                plc.Write("LD129", 1, new short[] { 6 }, ref strError);
+                Ui.Run(window, "DownloadFromGTorPLC", "m_threadPLCDownloadThread");
+                Assert.Equal(new short[] { 5, 6 }, new[] { Register(window, "WL66"), Register(window, "LD129") });
             }
         }
 

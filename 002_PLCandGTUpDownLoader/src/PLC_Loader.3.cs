@@ -441,11 +441,11 @@ namespace PLCandGTUpDownLoader
         if(m_FPGT_Loader.checkPLC_DoNotOverwriteRetainRegister.Checked)
         {
           // The first block covers the start address up to one below the boundary held in
-          // nPLCInformation[21]. The second block below begins at nLimit and not at the
-          // user's start address.
+          // nPLCInformation[21], or up to the user's end address if that is lower. The second
+          // block below begins at nLimit, or at the user's start address if that is higher.
           if(nStartAddress<=nPLCInformation[21])
           {
-            int nEnd  = nPLCInformation[21] -1;
+            int nEnd  = Math.Min(nEndAddress, nPLCInformation[21] -1);
             nErrorCode                  = DownloadRegister(nStartAddress, nEnd, m_Data.m_ashortDataWL, strRegisterType);
             if(nErrorCode != enumTransferResult.NOERROR) return nErrorCode;
           }
@@ -454,6 +454,7 @@ namespace PLCandGTUpDownLoader
             if(nPLCInformation[22] < nEndAddress) nEndAddress = nPLCInformation[22] - 1;   // speeicherende uebersteigt max WL Adr
             // The address suffix must be rebuilt because strRegisterType still carries the user's
             // first address. AreaWrite would otherwise start at the wrong register.
+            nLimit = Math.Max(nStartAddress, nLimit);
             strRegisterType = "WL"+Convert.ToString(nLimit);
             nErrorCode                  = DownloadRegister(nLimit, nEndAddress, m_Data.m_ashortDataWL, strRegisterType);
             if(nErrorCode != enumTransferResult.NOERROR) return nErrorCode;
@@ -484,7 +485,7 @@ namespace PLCandGTUpDownLoader
           // are clamped the same way as the WL pair.
           if(nStartAddress<=nPLCInformation[23])
           {
-            int nEnd  = nPLCInformation[23] -1;
+            int nEnd  = Math.Min(nEndAddress, nPLCInformation[23] -1);
             nErrorCode                  = DownloadRegister(nStartAddress, nEnd, m_Data.m_ashortDataLD, strRegisterType);
             if(nErrorCode != enumTransferResult.NOERROR) return nErrorCode;
           }
@@ -492,6 +493,7 @@ namespace PLCandGTUpDownLoader
           {
             if(nPLCInformation[24] < nEndAddress)
               nEndAddress = nPLCInformation[24] - 1;                  // speicherende uebersteigt max LD Adr
+            nLimit = Math.Max(nStartAddress, nLimit);
             strRegisterType = "LD" + Convert.ToString(nLimit);
             nErrorCode  = DownloadRegister(nLimit, nEndAddress, m_Data.m_ashortDataLD, strRegisterType);
             if(nErrorCode != enumTransferResult.NOERROR) return nErrorCode;
