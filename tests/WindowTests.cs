@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -137,7 +138,39 @@ namespace PLCandGTUpDownLoader.Tests
                 Assert.Contains(Ui.Res("IDS_ERROR_FILE_CONTENT"), boxes.All);
                 Assert.False(Ui.GTData(window).IsThisAnOpenedProject);
                 Assert.Equal(Ui.Res("IDS_NO_DEVICE_DATA_LOADED"), window.labelGT_PanelType.Text);
+
+                // A project that holds any other type is not read at all.
+                gt = new GT_UpDownTransfer();
+                gt.RecreateArrays();
+                gt.m_arraylist_abyteFirmwareCode.Add(new System.Collections.Generic.List<int> { 1 });
+                using (FileStream stream = File.Create(strGTPath))
+                    new BinaryFormatter().Serialize(stream, gt);
+                Ui.AnswerFileDialog(window, "openFileDialog", strGTPath);
+                Ui.Click(window, "openProject");
+                Assert.Equal(2, boxes.Texts.Count(t => t.Contains(Ui.Res("IDS_ERROR_FILE_CONTENT"))));
+                Assert.False(Ui.GTData(window).IsThisAnOpenedProject);
             }
+        }
+
+        // W5: opening a project over unsaved data asks first; Cancel keeps the data.
+        [Fact]
+        public void OpeningAProjectOverUnsavedDataAsksFirst()
+        {
+            string strFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".plc");
+            using (FileStream stream = File.Create(strFile))
+                new BinaryFormatter().Serialize(stream, new PLC_UpDownTransfer());
+            using (var boxes = new MessageBoxes(DialogResult.Cancel))
+            using (FPGT_Loader window = Ui.StartWindow())
+            {
+                SelectTab(window, 1);
+                PLC_UpDownTransfer plc = Ui.PLCData(window);
+                plc.IsDataDirty = true;
+                Ui.AnswerFileDialog(window, "openFileDialog", strFile);
+                Ui.Click(window, "openProject");
+                Assert.Contains(Ui.Res("IDS_PLCDATA_NOT_SAVED"), boxes.All);
+                Assert.Same(plc, Ui.PLCData(window));
+            }
+            File.Delete(strFile);
         }
 
         // W6: the control's settings dialog, opened by the timer; OK keeps the new settings and
@@ -334,6 +367,7 @@ namespace PLCandGTUpDownLoader.Tests
         [InlineData("0", "100", "", "IDS_ABOVE_LIMIT")]
         [InlineData("50", "10", "", "IDS_INVALID_RANGE")]
         [InlineData("", "10", "IDS_EMPTY_ADDRESS", "")]
+        [InlineData("0", "1x", "", "IDS_INVALID_RANGE")]
         public void RegisterRangePastTheLimitIsRefused(string strFirst, string strLast, string strFirstError, string strLastError)
         {
             using (FPGT_Loader window = Ui.StartWindow())

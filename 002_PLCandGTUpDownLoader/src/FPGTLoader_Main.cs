@@ -149,7 +149,8 @@ namespace PLCandGTUpDownLoader
 
         /// <summary>
         /// Maps the legacy assembly version 1.1.3.1 to 2.0.1.0
-        /// so that legacy plcgt files can be read
+        /// so that legacy plcgt files can be read. Only the two project types and the ArrayList
+        /// they hold are bound; a file naming any other type is refused.
         /// </summary>
         private sealed class Version1ToVersion2DeserializationBinder : SerializationBinder
         {
@@ -167,6 +168,9 @@ namespace PLCandGTUpDownLoader
                 }
 
                 var typeToBeDeserialized = Type.GetType(string.Format("{0}, {1}", typeName, assemblyName));
+                if (typeToBeDeserialized != typeof(PLC_UpDownTransfer) && typeToBeDeserialized != typeof(GT_UpDownTransfer)
+                    && typeToBeDeserialized != typeof(System.Collections.ArrayList))
+                    throw new SerializationException(typeName);
                 return typeToBeDeserialized;
             }
         }

@@ -1499,10 +1499,12 @@ namespace PLCandGTUpDownLoader
         {
             try
             {
-                RegistryKey rkTempKey = baseKey.OpenSubKey(strSubKeyPath, false);
-                if (rkTempKey != null)
+                using (RegistryKey rkTempKey = baseKey.OpenSubKey(strSubKeyPath, false))
                 {
-                    return rkTempKey.GetValue(strValueName);
+                    if (rkTempKey != null)
+                    {
+                        return rkTempKey.GetValue(strValueName);
+                    }
                 }
             }
             catch (Exception)
@@ -1516,7 +1518,10 @@ namespace PLCandGTUpDownLoader
         {
             try
             {
-                baseKey.OpenSubKey(strSubKeyPath, true).SetValue(strValueName, strNewValue);
+                using (RegistryKey rkTempKey = baseKey.OpenSubKey(strSubKeyPath, true))
+                {
+                    rkTempKey.SetValue(strValueName, strNewValue);
+                }
             }
             catch (Exception)
             {}

@@ -82,16 +82,18 @@ namespace PLCandGTUpDownLoader
                     // Opens or creates the settings key with write access. WriteRegistryValue only
                     // opens an existing key, and its failure is swallowed, so the key has to exist
                     // before the language menu can store a choice.
-                    RegistryKey UserKey = Registry.CurrentUser.CreateSubKey(Properties.Settings.Default.REGISTRY_SETTINGSPATH);
-                    m_strCurrentLanguage = (string)ReadRegistryValue(Registry.Users,
-                                                                                @".DEFAULT\" + Properties.Settings.Default.REGISTRY_SETTINGSPATH,
-                                                                               Properties.Settings.Default.REGISTRY_LANGUAGEKEY);
-                    // if still null, set LANG_ENG
-                    if (m_strCurrentLanguage == null)  
+                    using (RegistryKey UserKey = Registry.CurrentUser.CreateSubKey(Properties.Settings.Default.REGISTRY_SETTINGSPATH))
                     {
-                       m_strCurrentLanguage = Properties.Settings.Default.REGISTRY_LANG_ENG;
+                        m_strCurrentLanguage = (string)ReadRegistryValue(Registry.Users,
+                                                                                    @".DEFAULT\" + Properties.Settings.Default.REGISTRY_SETTINGSPATH,
+                                                                                   Properties.Settings.Default.REGISTRY_LANGUAGEKEY);
+                        // if still null, set LANG_ENG
+                        if (m_strCurrentLanguage == null)  
+                        {
+                           m_strCurrentLanguage = Properties.Settings.Default.REGISTRY_LANG_ENG;
+                        }
+                        UserKey.SetValue(Properties.Settings.Default.REGISTRY_LANGUAGEKEY, m_strCurrentLanguage);
                     }
-                    UserKey.SetValue(Properties.Settings.Default.REGISTRY_LANGUAGEKEY, m_strCurrentLanguage);
                     // reread
                     m_strCurrentLanguage = (string)ReadRegistryValue(Registry.CurrentUser, Properties.Settings.Default.REGISTRY_SETTINGSPATH,
                                                                        Properties.Settings.Default.REGISTRY_LANGUAGEKEY);
@@ -367,10 +369,14 @@ namespace PLCandGTUpDownLoader
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // PLC .fp parsing
-                if (openFileDialog.FileName.ToUpper().Contains(".FP"))
+                if (Path.GetExtension(openFileDialog.FileName).ToUpper() == ".FP")
                 {
-                    // The branch is chosen by the path containing ".fp" in any letter case, not by
-                    // the selected tab, so this path always resets and fills the PLC project.
+                    // The branch is chosen by the extension ".fp" in any letter case, not by the
+                    // selected tab, so this path always resets and fills the PLC project.
+                    if (!Finalize_SaveDataToDisk_Continue(false, true))
+                    {
+                        return;
+                    }
                     InitializePLCProject();
                     checkPLC_Flash.Checked = false;
 
@@ -424,9 +430,9 @@ namespace PLCandGTUpDownLoader
                 else // not (".FP"))
                 {
                     // A null result returns before either project is reset, so the current data
-                    // stays untouched.
+                    // stays untouched; so does Cancel at the question to save the tab's unsaved data.
                     oRead = FileClass.ReadDataFromDisk(openFileDialog.FileName, false);
-                    if (oRead == null)
+                    if (oRead == null || !Finalize_SaveDataToDisk_Continue(tabControlPLCandGT.SelectedTab == tabPageGT, tabControlPLCandGT.SelectedTab != tabPageGT))
                     {
                         return;
                     }
@@ -716,8 +722,10 @@ namespace PLCandGTUpDownLoader
 
         private void ReadPLCTimeClick(object sender, EventArgs e)
         {
-            // Shares the read-status handle, so only the most recently started status or clock
-            // thread is tracked.
+            // Shares the read-status handle, so a click while a status or clock thread is alive is
+            // ignored.
+            if (m_threadPLCReadStatusInformation != null && m_threadPLCReadStatusInformation.IsAlive)
+                return;
             m_threadPLCReadStatusInformation = new System.Threading.Thread(m_PLC_Loader.Execute_ReadRTC);
             SetThreadLanguage(ref m_threadPLCReadStatusInformation);
             m_threadPLCReadStatusInformation.Start();
@@ -725,6 +733,8 @@ namespace PLCandGTUpDownLoader
 
         private void WritePLCTimeClick(object sender, EventArgs e)
         {
+            if (m_threadPLCReadStatusInformation != null && m_threadPLCReadStatusInformation.IsAlive)
+                return;
             m_threadPLCReadStatusInformation = new System.Threading.Thread(m_PLC_Loader.Execute_WriteRTC);
             SetThreadLanguage(ref m_threadPLCReadStatusInformation);
             m_threadPLCReadStatusInformation.Start();
@@ -734,8 +744,11 @@ namespace PLCandGTUpDownLoader
         {
             if (tabControlPLCandGT.SelectedTab == tabPageGT)
             {
-                // Clicks are ignored while an upload thread of this tab is still alive.
-                if (m_threadGTUploadThread == null || m_threadGTUploadThread.IsAlive == false)
+                // Clicks are ignored while an upload, download or status thread of this tab is still
+                // alive, as the reset below drops their handles.
+                if ((m_threadGTUploadThread == null || m_threadGTUploadThread.IsAlive == false)
+                    && (m_threadGTDownloadThread == null || m_threadGTDownloadThread.IsAlive == false)
+                    && (m_threadGTReadStatusInformation == null || m_threadGTReadStatusInformation.IsAlive == false))
                 {
                     if (m_GT_Loader.m_Data.IsThisAnOpenedProject == true)
                     {
@@ -753,7 +766,10 @@ namespace PLCandGTUpDownLoader
             }
             else
             {
-                if (m_threadPLCUploadThread == null || m_threadPLCUploadThread.IsAlive == false)
+                if ((m_threadPLCUploadThread == null || m_threadPLCUploadThread.IsAlive == false)
+                    && (m_threadPLCDownloadThread == null || m_threadPLCDownloadThread.IsAlive == false)
+                    && (m_threadPLCReadStatusInformation == null || m_threadPLCReadStatusInformation.IsAlive == false)
+                    && (m_threadPLC_RAM_ROM_TransferThread == null || m_threadPLC_RAM_ROM_TransferThread.IsAlive == false))
                 {
                     if (m_PLC_Loader.m_Data.IsThisAnOpenedProject == true)
                     {
@@ -1352,8 +1368,11 @@ namespace PLCandGTUpDownLoader
                 return;
             }
 
-            // Wrong order of fields
-            if (int.Parse(tbEndAddress.Text) < int.Parse(tbStartAddress.Text))
+            // Wrong order of fields. Pasted text bypasses the key filter, so a box that holds no
+            // number fails here as well.
+            int nStartAddress, nEndAddress;
+            if (!int.TryParse(tbStartAddress.Text, out nStartAddress) || !int.TryParse(tbEndAddress.Text, out nEndAddress)
+                || nEndAddress < nStartAddress)
             {
                 // The order error goes on whichever box was just left, while the limit error below
                 // always goes on the last-address box.
@@ -1368,7 +1387,7 @@ namespace PLCandGTUpDownLoader
             }
 
             // Test Max
-            if (int.Parse(tbEndAddress.Text) > nUpperLimit)
+            if (nEndAddress > nUpperLimit)
             {
                 errorProviderRanges.SetError(tbEndAddress, Properties.Resources.IDS_ABOVE_LIMIT);
                 DownloadFromGTorPLC.Enabled = false;

@@ -180,7 +180,9 @@ namespace PLCandGTUpDownLoader
     private void ReadPLCTimeClick(object sender, EventArgs e)
     {
       // Clock read and write reuse the PLC status thread field, so a running status read and a
-      // clock action share one handle for cancelling.
+      // clock action share one handle for cancelling; a click while that thread runs is ignored.
+      if ((m_thdPLCReadStatusInformation != null) && m_thdPLCReadStatusInformation.IsAlive)
+        return;
       m_thdPLCReadStatusInformation = new Thread(new ThreadStart(Start_PLC_ReadCalendar));
       SetThreadLanguage(ref m_thdPLCReadStatusInformation);
       m_thdPLCReadStatusInformation.Start();
@@ -193,6 +195,8 @@ namespace PLCandGTUpDownLoader
     /// <param name="e"></param>
     private void WritePLCTimeClick(object sender, EventArgs e)
     {
+      if ((m_thdPLCReadStatusInformation != null) && m_thdPLCReadStatusInformation.IsAlive)
+        return;
       m_thdPLCReadStatusInformation = new Thread(new ThreadStart(Start_PLC_WriteCalendar));
       SetThreadLanguage(ref m_thdPLCReadStatusInformation);
       m_thdPLCReadStatusInformation.Start();
@@ -207,9 +211,11 @@ namespace PLCandGTUpDownLoader
     {
       if (tabControlPLCandGT.SelectedTab == tabPageGT)
       {
-        // A second click while the upload thread runs is ignored, so only one upload per device
-        // type can run at a time.
-        if ((m_thdGTUploadThread == null) || !m_thdGTUploadThread.IsAlive)
+        // A click while an upload, download or status thread of the device runs is ignored, as
+        // InitializeGTProject drops their handles.
+        if (((m_thdGTUploadThread == null) || !m_thdGTUploadThread.IsAlive)
+            && ((m_thdGTDownloadThread == null) || !m_thdGTDownloadThread.IsAlive)
+            && ((m_thdGTReadStatusInformation == null) || !m_thdGTReadStatusInformation.IsAlive))
         {
           // Uploading into an opened project is refused so the file data is not overwritten.
           if (m_GT_TransferData.IsThisAnOpenedProject)
@@ -227,7 +233,9 @@ namespace PLCandGTUpDownLoader
       }
       else
       {
-        if ((m_thdPLCUploadThread == null) || !m_thdPLCUploadThread.IsAlive)
+        if (((m_thdPLCUploadThread == null) || !m_thdPLCUploadThread.IsAlive)
+            && ((m_thdPLCDownloadThread == null) || !m_thdPLCDownloadThread.IsAlive)
+            && ((m_thdPLCReadStatusInformation == null) || !m_thdPLCReadStatusInformation.IsAlive))
         {
           if (m_PLC_TransferData.IsThisAnOpenedProject)
           {
@@ -669,8 +677,8 @@ namespace PLCandGTUpDownLoader
     }
     private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
     {
-      AboutBox fm = new AboutBox(m_strHelpPath);
-      fm.ShowDialog();
+      using (AboutBox fm = new AboutBox(m_strHelpPath))
+        fm.ShowDialog();
     }
 
     /// <summary>
@@ -718,9 +726,9 @@ namespace PLCandGTUpDownLoader
     /// <summary>
     /// Checks a first/last address pair of one register area and sets or clears error marks on the
     /// boxes. Empty boxes are reported first and stop the check, so the numeric parse only runs
-    /// when both boxes hold text. Every failure adds one to m_nDataregisterRangeError and disables
-    /// download; only a fully valid pair turns download back on, so the last edited pair decides
-    /// the button state.
+    /// when both boxes hold text; text that is no number counts as an invalid range. Every failure
+    /// adds one to m_nDataregisterRangeError and disables download; only a fully valid pair turns
+    /// download back on, so the last edited pair decides the button state.
     /// </summary>
     private void TestStartEndLimits(TextBox tbSender, TextBox tbStartAddress, TextBox tbEndAddress, int nUpperLimit)
     {
@@ -745,7 +753,10 @@ namespace PLCandGTUpDownLoader
       // The order check runs before the limit check, so an end below the start is reported on the
       // edited box and the upper limit is not tested. Example: start 100, end 50 gives an invalid
       // range even when the limit is 32767.
-      if (int.Parse(tbEndAddress.Text) < int.Parse(tbStartAddress.Text))
+      // Pasted text bypasses the key filter: a box that holds no number fails like an order error.
+      int nStartAddress, nEndAddress;
+      if (!int.TryParse(tbStartAddress.Text, out nStartAddress) || !int.TryParse(tbEndAddress.Text, out nEndAddress)
+          || nEndAddress < nStartAddress)
       {
         this.errorProviderRanges.SetError(tbSender, Resources.IDS_INVALID_RANGE);
         this.DownloadFromGTorPLC.Enabled = false;
@@ -758,7 +769,7 @@ namespace PLCandGTUpDownLoader
         // The upper limit is inclusive: with a limit of 9999, an end of 9999 passes and 10000 is
         // marked above the limit. Only the end address is compared, since start is already known
         // to be no larger.
-        if (int.Parse(tbEndAddress.Text) > nUpperLimit)
+        if (nEndAddress > nUpperLimit)
         {
           this.errorProviderRanges.SetError(tbEndAddress, Resources.IDS_ABOVELIMIT);
           this.DownloadFromGTorPLC.Enabled = false;

@@ -219,12 +219,13 @@ namespace PLCandGTUpDownLoader
             {
                 // Opened read-only; a missing key or any exception gives null, so callers cannot
                 // tell a missing value from an access failure.
-                RegistryKey RegKey = baseKey.OpenSubKey(strSubKeyPath, false);
-
-                if (RegKey != null)
+                using (RegistryKey RegKey = baseKey.OpenSubKey(strSubKeyPath, false))
                 {
-                    object objValue = RegKey.GetValue(strValueName);
-                    return objValue;
+                    if (RegKey != null)
+                    {
+                        object objValue = RegKey.GetValue(strValueName);
+                        return objValue;
+                    }
                 }
             }
             catch (Exception)
@@ -243,8 +244,8 @@ namespace PLCandGTUpDownLoader
         {
             try
             {
-                RegistryKey RegKey = baseKey.OpenSubKey(strSubKeyPath, true);
-                RegKey.SetValue(strValueName, strNewValue);
+                using (RegistryKey RegKey = baseKey.OpenSubKey(strSubKeyPath, true))
+                    RegKey.SetValue(strValueName, strNewValue);
             }
             catch (Exception) 
             { 

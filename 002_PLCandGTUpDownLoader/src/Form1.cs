@@ -289,18 +289,20 @@ namespace PLCandGTUpDownLoader
         try
         {
           Microsoft.Win32.RegistryKey newRegKey;
-          newRegKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(Properties.Settings.Default.REGISTRY_SETTINGSPATH);
-          // When the user profile is missing, the language is copied from the .DEFAULT user hive
-          // so a new user starts with the machine default; if that is also absent, German is used.
-          m_strCurrentLanguage = (System.String)ReadRegistryValue(Microsoft.Win32.Registry.Users,
-                                                                   ".DEFAULT\\" + Properties.Settings.Default.REGISTRY_SETTINGSPATH,
-                                                                   Properties.Settings.Default.REGISTRY_LANGUAGEKEY);
-          if (m_strCurrentLanguage == null)
+          using (newRegKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(Properties.Settings.Default.REGISTRY_SETTINGSPATH))
           {
-              m_strCurrentLanguage = Properties.Settings.Default.REGISTRY_LANG_GER;
+            // When the user profile is missing, the language is copied from the .DEFAULT user hive
+            // so a new user starts with the machine default; if that is also absent, German is used.
+            m_strCurrentLanguage = (System.String)ReadRegistryValue(Microsoft.Win32.Registry.Users,
+                                                                     ".DEFAULT\\" + Properties.Settings.Default.REGISTRY_SETTINGSPATH,
+                                                                     Properties.Settings.Default.REGISTRY_LANGUAGEKEY);
+            if (m_strCurrentLanguage == null)
+            {
+                m_strCurrentLanguage = Properties.Settings.Default.REGISTRY_LANG_GER;
+            }
+            //...und übernehme die Spracheinstellung des aktuellen Benutzers
+            newRegKey.SetValue(Properties.Settings.Default.REGISTRY_LANGUAGEKEY, m_strCurrentLanguage);
           }
-          //...und übernehme die Spracheinstellung des aktuellen Benutzers
-          newRegKey.SetValue(Properties.Settings.Default.REGISTRY_LANGUAGEKEY, m_strCurrentLanguage);
           // The value is read back from the current user key after writing it, so
           // m_strCurrentLanguage reflects what was actually stored rather than what was intended.
           m_strCurrentLanguage = (System.String)ReadRegistryValue(Microsoft.Win32.Registry.CurrentUser,
@@ -548,10 +550,14 @@ namespace PLCandGTUpDownLoader
         SerializeGTandPLCData writeObject = new SerializeGTandPLCData();
         
         //handelt es sich um *.fp - file
-        if (openFileDialog.FileName.ToUpper().Contains(".FP"))
+        if (Path.GetExtension(openFileDialog.FileName).ToUpper() == ".FP")
         {
           // The PLC project is reset before import because ImportFPFileToProject writes the PLC
           // code straight into m_PLC_TransferData through the ref parameter.
+          if (!FinalizeCloseApplication(false, true))
+          {
+            return;
+          }
           InitializePLCProject();
           checkFlash.Checked = false;
 
@@ -587,7 +593,8 @@ namespace PLCandGTUpDownLoader
         {
           //Einlesen der *.gpj oder *gtp Dateien
           object data = writeObject.ReadDataFromDisk(openFileDialog.FileName);
-          if (data == null)
+          // Unsaved data of the selected tab is offered for saving first; Cancel keeps it.
+          if (data == null || !FinalizeCloseApplication(tabControlPLCandGT.SelectedTab == tabPageGT, tabControlPLCandGT.SelectedTab != tabPageGT))
           {
             return;
           }
