@@ -10,7 +10,8 @@ namespace FP_CONNECTLib
 {
     /// <summary>
     /// Frames: 7E 01 LEN_H LEN_L command block_H block_L data BCC (BCC = XOR of all bytes before it);
-    /// a response puts the result code after the command. A panel file is kept as
+    /// a request's LEN counts the bytes after it, BCC included; a response puts the result code
+    /// after the command and its LEN gives the data length + 4. A panel file is kept as
     /// [length-4][length-8][location][file code][screen number][content], all numbers big-endian,
     /// so a written file says itself where it belongs.
     /// </summary>
@@ -106,7 +107,7 @@ namespace FP_CONNECTLib
             if (abyteRequest[0] != 0x7E || abyteRequest[1] != 0x01 || Bcc(abyteRequest, nLength - 1) != abyteRequest[nLength - 1])
                 return Frame(byteCommand, byteRESULT_BCC_ERROR, nBlock, null);
             bool bGT7xx = s_abyteTypesGT7xx.Contains(m_byteType);
-            if (((abyteRequest[2] << 8) | abyteRequest[3]) != nLength - 5 || !(bGT7xx ? s_abyteCommandsGT7xx : s_abyteCommandsGTx2).Contains(byteCommand))
+            if (((abyteRequest[2] << 8) | abyteRequest[3]) != nLength - 4 || !(bGT7xx ? s_abyteCommandsGT7xx : s_abyteCommandsGTx2).Contains(byteCommand))
                 return Frame(byteCommand, byteRESULT_ILLEGAL_DATA, nBlock, null);
 
             // Location, file code and screen number of the file commands
@@ -314,13 +315,13 @@ namespace FP_CONNECTLib
 
         /// <summary>
         /// The password screen ends with a key byte k and eight bytes holding the password
-        /// backwards, each character plus k, closed by 0 + k.
+        /// backwards, each character plus k (modulo 256), closed by 0 + k.
         /// </summary>
         byte[] PasswordScreen()
         {
             bool bGT7xx = s_abyteTypesGT7xx.Contains(m_byteType);
             byte[] abyteScreen = new byte[bGT7xx ? 53 : 32];
-            byte byteKey = (byte)(0x20 + m_strPassword.Length);
+            byte byteKey = (byte)(0xC0 + m_strPassword.Length);
             abyteScreen[abyteScreen.Length - 9] = byteKey;
             for (int nChar = 0; nChar < 8; nChar++)
                 abyteScreen[abyteScreen.Length - 1 - nChar] = (byte)((nChar < m_strPassword.Length ? m_strPassword[nChar] : 0) + byteKey);

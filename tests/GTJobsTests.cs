@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using FP_CONNECTLib;
 using PLCandGTUpDownLoader;
@@ -110,6 +111,24 @@ namespace PLCandGTUpDownLoader.Tests
         }
 
         [Fact]
+        public void UploadIsRefusedWhileTheStatusReadAsksAboutAnotherPanel()
+        {
+            using (FPGT_Loader window = StartWindow("GTx2.txt"))
+            using (var boxes = new MessageBoxes(DialogResult.Yes, DialogResult.No))
+            {
+                Ui.Run(window, "UploadFromGTorPLC", "m_threadGTUploadThread");
+                Thread upload = Ui.Get<Thread>(window, "m_threadGTUploadThread");
+                window.m_ocxFP_Connect.GTPanel.Image = DeviceImage("GT7xx.txt");
+                boxes.BeforeAnswer = () => window.Invoke((MethodInvoker)(() => Ui.Click(window, "UploadFromGTorPLC")));
+                Ui.Run(window, "DeviceStatus", "m_threadGTReadStatusInformation");
+
+                Assert.Contains(Ui.Res("IDS_DO_YOU_WANT_TO_CONTINUE"), boxes.All);
+                Assert.Same(upload, Ui.Get<Thread>(window, "m_threadGTUploadThread"));
+                Assert.True(Ui.GTData(window).IsDataUploaded);
+            }
+        }
+
+        [Fact]
         public void CancelStopsTheUpload()
         {
             using (FPGT_Loader window = StartWindow("GT7xx.txt"))
@@ -165,6 +184,22 @@ namespace PLCandGTUpDownLoader.Tests
             if (!bSRecord && (enumTransferResult)eResult == enumTransferResult.NOERROR)
                 eResult = Ui.Call(loader, "EvaluateResponseOK", abyteFrame, Type.Missing, Type.Missing);
             Assert.Equal(strResult, eResult.ToString());
+        }
+
+        /// <summary>A GT7xx panel answers a file information request in 14 or in 16 bytes.</summary>
+        [Theory]
+        [InlineData("7E 01 00 09 85 00 00 01 01 00 00 02 00")]
+        [InlineData("7E 01 00 0B 85 00 00 01 01 02 00 00 00 00 02")]
+        public void FileInformationOfAGT7xxPanelNamesTheNextScreen(string strFrame)
+        {
+            GT_Loader loader = new GT_Loader(null);
+            loader.m_Data.m_byteGTType = 0x31;
+            byte[] abyteFrame = strFrame.Split(' ').Select(s => Convert.ToByte(s, 16)).Concat(new byte[1]).ToArray();
+            abyteFrame[abyteFrame.Length - 1] = (byte)abyteFrame.Aggregate(0, (n, b) => n ^ b);
+            object[] args = { abyteFrame, null, null, null, null, null, null };
+
+            Assert.Equal(enumTransferResult.NOERROR, Ui.Call(loader, "ReadFileInformation_NextFileCode_NextBlockNumber_AnalyzeResponse", args));
+            Assert.Equal(2u, Convert.ToUInt32(args[6]));
         }
     }
 }

@@ -170,6 +170,8 @@ namespace PLCandGTUpDownLoader.Tests
         private readonly Thread m_watcher;
         private volatile bool m_stop;
         public readonly List<string> Texts = new List<string>();
+        /// <summary>Runs on the watcher's thread before each box is answered.</summary>
+        public Action BeforeAnswer;
 
         public MessageBoxes(params DialogResult[] answers)
         {
@@ -199,6 +201,8 @@ namespace PLCandGTUpDownLoader.Tests
                         Texts.Add(form.Text + ": " + (GetMessage(form) ?? ""));
                         answer = bSettings ? DialogResult.Cancel : m_answers.Count > 0 ? m_answers.Dequeue() : m_last;
                     }
+                    if (BeforeAnswer != null)
+                        BeforeAnswer();
                     Form target = form;
                     target.BeginInvoke((MethodInvoker)delegate { target.DialogResult = answer; });
                 }

@@ -362,13 +362,12 @@ namespace PLCandGTUpDownLoader
         // --- Methode for ROM Data Read
         public int ReadGTFirmware()
           {
-            // The request code depends on the panel series. Both series pass
-            // GT05_NUMBEROFFIRMWARELINES as the line count.
+            // The line count and the request code both depend on the panel series.
             if (IsGT05Series()) 
                 return ReadMotorolaSRecords (PLCandGTUpDownLoader.Properties.Settings.Default.GT05_NUMBEROFFIRMWARELINES, 
                                  PLCandGTUpDownLoader.Properties.Settings.Default.CODE_READFIRMWARE05, ref m_GT_TransferData.m_arByteFirmwareCode);
             else
-                return ReadMotorolaSRecords (PLCandGTUpDownLoader.Properties.Settings.Default.GT05_NUMBEROFFIRMWARELINES, 
+                return ReadMotorolaSRecords (PLCandGTUpDownLoader.Properties.Settings.Default.GT01_NUMBEROFFIRMWARELINES, 
                                  PLCandGTUpDownLoader.Properties.Settings.Default.CODE_READFIRMWARE01, ref m_GT_TransferData.m_arByteFirmwareCode);
           }  
 
@@ -841,9 +840,9 @@ namespace PLCandGTUpDownLoader
               if (nRetValue != PLCandGTUpDownLoader.Properties.Settings.Default.NOERROR)
                  return nRetValue;   
 
-              // The result of FinishTransferingFirmware is not checked, so this method returns
-              // NOERROR after a successful end record.
-              FinishTransferingFirmware();
+              nRetValue = FinishTransferingFirmware();
+              if (nRetValue != PLCandGTUpDownLoader.Properties.Settings.Default.NOERROR)
+                 return nRetValue;   
 
               return PLCandGTUpDownLoader.Properties.Settings.Default.NOERROR;
           }   // end DownloadDriver  

@@ -48,6 +48,8 @@ namespace PLCandGTUpDownLoader
         /// <returns>int, error code</returns>
         public int FileWriteTransferUserData()
         {
+            // A cancel or error code of the screen helper is passed on as it is.
+            int nResult;
             string strMessageSuffix = "";
             byte[] byteCompleteUserData2Send = null;
 
@@ -89,31 +91,31 @@ namespace PLCandGTUpDownLoader
             StepProgressbar();
             // Base screens, recipes and sounds are lists holding one array per screen, and each
             // array is sent as its own block.
-            if (PrepareScreenNumberOrientedArrays4Upload(
+            if ((nResult = PrepareScreenNumberOrientedArrays4Upload(
                 Properties.Resources.IDS_STAT_BASE,
-                m_GT_TransferData.m_arUserDataScreenArray) !=
+                m_GT_TransferData.m_arUserDataScreenArray)) !=
                 Properties.Settings.Default.NOERROR)
             {
-                return Properties.Settings.Default.ERROR_BY_MEWNETMANAGER;
+                return nResult;
             }
 
             StepProgressbar();
 
-            if (PrepareScreenNumberOrientedArrays4Upload(
+            if ((nResult = PrepareScreenNumberOrientedArrays4Upload(
                 Properties.Resources.IDS_STAT_RECIPE,
-                m_GT_TransferData.m_arByteRecipe) !=
+                m_GT_TransferData.m_arByteRecipe)) !=
                 Properties.Settings.Default.NOERROR)
             {
-                return Properties.Settings.Default.ERROR_BY_MEWNETMANAGER;
+                return nResult;
             }
 
             StepProgressbar();
-            if (PrepareScreenNumberOrientedArrays4Upload(
+            if ((nResult = PrepareScreenNumberOrientedArrays4Upload(
                 Properties.Resources.IDS_STAT_SOUND,
-                m_GT_TransferData.m_arByteSound) !=
+                m_GT_TransferData.m_arByteSound)) !=
                 Properties.Settings.Default.NOERROR)
             {
-                return Properties.Settings.Default.ERROR_BY_MEWNETMANAGER;
+                return nResult;
             }
 
             StepProgressbar();
@@ -908,6 +910,8 @@ namespace PLCandGTUpDownLoader
                 {
                     byte[] byteRead = 
                         File.ReadAllBytes(FirmwareFilePath);
+                    // The file's records replace the held ones, which are too old or absent.
+                    m_GT_TransferData.m_arByteFirmwareCode.Clear();
                     int lCopyFrom = 0;
                     for (int lArrayCounter = 0; 
                         lArrayCounter < byteRead.Length; 

@@ -107,12 +107,11 @@ namespace PLCandGTUpDownLoader
                 for (int i = aryResponse.Length - 2; i > aryResponse.Length - 10; --i)
                 {
                     // A decoded CR or NUL ends the password early; bytes after it are ignored.
-                    if (aryResponse[i] - byteModifier == 0x0D || aryResponse[i] - byteModifier == 0x00)
+                    // The stored byte is the character plus the key, modulo 256.
+                    if ((byte)(aryResponse[i] - byteModifier) == 0x0D || (byte)(aryResponse[i] - byteModifier) == 0x00)
                         break;
 
-                    // Subtracting the key can go below zero; Convert.ToChar on a negative int
-                    // throws OverflowException.
-                    strPassword += Convert.ToChar(aryResponse[i] - byteModifier);
+                    strPassword += Convert.ToChar((byte)(aryResponse[i] - byteModifier));
                 }
 
                 // Set before the comparison so the flag is true even when the entered password is
@@ -239,6 +238,7 @@ namespace PLCandGTUpDownLoader
 
                     //GT21 Series
                 case 0x52: return PLCandGTUpDownLoader.Properties.Resources.IDS_GT21C;
+                case TYPE_GT21B: return PLCandGTUpDownLoader.Properties.Resources.IDS_GT21C;
 
                     //GT02 With/Without SD Slot Series
                 case 0x02: return PLCandGTUpDownLoader.Properties.Resources.IDS_GT02_WITHOUT_SD;

@@ -148,7 +148,8 @@ namespace PLCandGTUpDownLoader
 			//  According to MEWMGR documentation maximo degree
 			//		1024 message length (without Block counter + payload)
 			//		1000 payload length
-			int										iMEWMGR_LAST_BLOCK_SIZE					=	iPROTOCOL_LENGTH_MAX - iMEWMGR_DEFAULT_DELAY_INSECONDS;
+			//	The first GTx2 block carries 2 more bytes (00 01) in front of its data
+			int										iMEWMGR_LAST_BLOCK_SIZE					=	iMEWMGR_BLOCK_SIZE - 2;
 
 
 			//	Determine the file blocks numbers
@@ -514,6 +515,8 @@ namespace PLCandGTUpDownLoader
 					return m_FPGT_Loader.ShowTransferError(enumTransferResult.ERROR_INTERNAL);
 				}
 
+				// The file's firmware replaces the held one, which is too old or absent.
+				m_Data.m_arraylist_abyteFirmwareCode.Clear();
 				foreach (byte[] abyteFirmwareData_File in arraylist_abyteFirmwareData_File)
 				{
 					//  the firmware is separated on command objects which contain the block number
@@ -928,14 +931,14 @@ namespace PLCandGTUpDownLoader
 			// The password occupies at most 8 bytes at the end of the data, read backwards.
 			// Without the check byte (the BCC), the last byte is the final password byte;
 			// otherwise it is the one before it. The byte just before those 8 is subtracted from
-			// each password byte.
+			// each password byte, modulo 256.
 			int											iCharPosition					= (bPureDataWithoutBCC ? 
 																							abyteData.Length - 1: abyteData.Length - 2);
 			string										sReceivedPassword				= "";
 			byte										byteCharCipher					= abyteData[iCharPosition - 8];
 			for (int iChar = iCharPosition; iChar >= iCharPosition - 7; iChar--)
 			{
-				char									cChar							= (char) (abyteData[iChar] - byteCharCipher);
+				char									cChar							= (char) (byte) (abyteData[iChar] - byteCharCipher);
 				// A carriage return or zero ends the password early, so shorter passwords are
 				// padded with one of these.
 				if (cChar == '\r' || cChar == 0)

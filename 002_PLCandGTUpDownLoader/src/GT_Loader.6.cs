@@ -674,9 +674,7 @@ namespace PLCandGTUpDownLoader
 
                 m_byteGTType = abyteStatusResponse[8];
 
-                // The COM driver ID index is iMEWMGR_DEFAULT_DELAY_INSECONDS, not a literal
-                // offset, so changing that constant moves the byte read here as well.
-                m_bytePLCDriver_COM_ID = abyteStatusResponse[iMEWMGR_DEFAULT_DELAY_INSECONDS];
+                m_bytePLCDriver_COM_ID = abyteStatusResponse[10];
                 m_ushortROMVersionRequired = CombineBytes(abyteStatusResponse[14], abyteStatusResponse[15]);
                 // The firmware version is built from bytes 9 and 19, which are not adjacent. Keep
                 // this pairing as it is when reordering the other CombineBytes calls.

@@ -91,9 +91,9 @@ namespace PLCandGTUpDownLoader
 			byte[]			abyteRequest = new byte[iSizeOfRequest];
 
 			// The length field counts everything after the 4-byte header, including command, block
-			// number and checksum. For an 8-byte request this gives 8 - 4 - 1 = 3, which is
-			// command (1) + block number (2); the data area starts at index 7.
-			int				iMessageLengthValue = iSizeOfRequest - 4 - 1;		// Size of data INCLUDING Command, Block number and checksum [everything except msg header and msglength!]
+			// number and checksum. For an 8-byte request this gives 8 - 4 = 4, which is command (1)
+			// + block number (2) + checksum (1); the data area starts at index 7.
+			int				iMessageLengthValue = iSizeOfRequest - 4;		// Size of data INCLUDING Command, Block number and checksum [everything except msg header and msglength!]
 
 			abyteRequest[0]		= (byte)0x7E;								// Message start
 			abyteRequest[1]		= (byte)0x01;								// Communication type
@@ -273,6 +273,7 @@ namespace PLCandGTUpDownLoader
 
 							// There is always a valid next file!
 							reNextSearchResult = reNextFileCode!=enumGtFileCode.END ? enumGtSearchResult.FILE_AVAILABLE : enumGtSearchResult.NO_FILE_AVAILABLE;
+							iResponseLength = 14;
 						}
 					}
 					break;
