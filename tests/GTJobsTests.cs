@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -125,6 +126,41 @@ namespace PLCandGTUpDownLoader.Tests
                 Assert.Contains(Ui.Res("IDS_DO_YOU_WANT_TO_CONTINUE"), boxes.All);
                 Assert.Same(upload, Ui.Get<Thread>(window, "m_threadGTUploadThread"));
                 Assert.True(Ui.GTData(window).IsDataUploaded);
+            }
+        }
+
+        /// <summary>
+        /// A panel whose firmware is below its minimum gets the minimum firmware file, not the
+        /// older firmware the project holds as well.
+        /// </summary>
+        [Fact]
+        public void DownloadToAPanelWithTooOldFirmwareSendsTheFirmwareFile()
+        {
+            using (FPGT_Loader window = StartWindow("GTx2.txt", "", "\nTYPE 28\nFIRMWARE 1300 older software"))
+            using (var boxes = new MessageBoxes(DialogResult.Yes))
+            {
+                GT_Loader loader = Ui.Get<GT_Loader>(window, "m_GT_Loader");
+                GT_UpDownTransfer data = loader.m_Data;
+                data.RecreateArrays();
+                data.m_byteGTType = 0x28;
+                data.m_nFirmwareVersion = 0x1300;
+                data.m_bytePLCDriverID = 0x29;
+                data.m_shortPLCDriverVersion = 0x0100;
+                data.m_arraylist_abyteFirmwareCode.Add(Encoding.ASCII.GetBytes("S107800013004F4CCA"));
+                data.IsThisAnOpenedProject = true;
+                window.checkGT_AdditionallyDownloadOperationSecuritySettings.Checked = true;
+                window.DownloadFromGTorPLC.Enabled = true;
+                object eType = Enum.ToObject(typeof(GT_Loader).GetNestedType("enumGTTypeCode", BindingFlags.NonPublic), 0x28);
+                int nMinimum = Convert.ToInt32(Ui.Call(loader, "GetGTPanelMinimumFirmwareVersion_GTx2", eType, 0x1300, true));
+                string strFile = (string)Ui.Call(loader, "GetFirmwarePathFileName", eType, nMinimum);
+                Directory.CreateDirectory(strFile.Substring(0, strFile.LastIndexOf('\\')));
+                File.WriteAllText(strFile, "S108800013204E45575A\r\nS70500000000FA\r\n");
+
+                Ui.Run(window, "DownloadFromGTorPLC", "m_threadGTDownloadThread");
+                File.Delete(strFile);
+
+                Assert.Contains(Ui.Res("IDS_WARNING_OLD_FIRMWARE_MUST_BE_UPDATED_FIRST").Split('{')[0], boxes.All);
+                Assert.Contains("FIRMWARE 1320 NEW" + Environment.NewLine, window.m_ocxFP_Connect.GTPanel.Image);
             }
         }
 
