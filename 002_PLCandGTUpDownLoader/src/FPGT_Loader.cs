@@ -1280,8 +1280,10 @@ namespace PLCandGTUpDownLoader
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AboutBox aboutBox = new AboutBox(m_strHelpPath);
-            aboutBox.ShowDialog();
+            using (AboutBox aboutBox = new AboutBox(m_strHelpPath))
+            {
+                aboutBox.ShowDialog();
+            }
         }
 
         // Validating Eventhandler: DT
