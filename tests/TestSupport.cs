@@ -54,6 +54,12 @@ namespace PLCandGTUpDownLoader.Tests
             return method.Invoke(target, args);
         }
 
+        /// <summary>Writes a project file as the program saves it.</summary>
+        public static void WriteProject(string strPath, object data)
+        {
+            Call(Activator.CreateInstance(typeof(FPGT_Loader).Assembly.GetType("PLCandGTUpDownLoader.SerializeGTandPLCData")), "WriteDataOnDisk", strPath, data);
+        }
+
         /// <summary>Clicks a menu item or button of the window by its field name.</summary>
         public static void Click(object window, string name)
         {

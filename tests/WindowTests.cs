@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -143,8 +142,7 @@ namespace PLCandGTUpDownLoader.Tests
                 gt = new GT_UpDownTransfer();
                 gt.RecreateArrays();
                 gt.m_arraylist_abyteFirmwareCode.Add(new System.Collections.Generic.List<int> { 1 });
-                using (FileStream stream = File.Create(strGTPath))
-                    new BinaryFormatter().Serialize(stream, gt);
+                Ui.WriteProject(strGTPath, gt);
                 Ui.AnswerFileDialog(window, "openFileDialog", strGTPath);
                 Ui.Click(window, "openProject");
                 Assert.Equal(2, boxes.Texts.Count(t => t.Contains(Ui.Res("IDS_ERROR_FILE_CONTENT"))));
@@ -157,8 +155,7 @@ namespace PLCandGTUpDownLoader.Tests
         public void OpeningAProjectOverUnsavedDataAsksFirst()
         {
             string strFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".plc");
-            using (FileStream stream = File.Create(strFile))
-                new BinaryFormatter().Serialize(stream, new PLC_UpDownTransfer());
+            Ui.WriteProject(strFile, new PLC_UpDownTransfer());
             using (var boxes = new MessageBoxes(DialogResult.Cancel))
             using (FPGT_Loader window = Ui.StartWindow())
             {
